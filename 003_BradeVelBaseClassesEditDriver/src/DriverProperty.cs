@@ -186,7 +186,7 @@ namespace BradeVel.BaseClasses.EditDriver
 				// A dot within the first three characters would give a negative length and throw.
 				string strOridName=(index!=-1?DriverName.Substring(0,index-3):DriverName);
 
-				index=strOridName.LastIndexOf("\\");
+				index=strOridName.LastIndexOfAny(new char[]{'\\','/'});
 				string strModuleName=(index!=-1?strOridName.Substring(index+1):strOridName);
 
 				string strPath=strOridName+".w32";
@@ -464,7 +464,7 @@ namespace BradeVel.BaseClasses.EditDriver
 				new Type[]{typeof(UInt32),
 						typeof(UInt16),
 						typeof(string),
-						typeof(UInt32),
+						typeof(IntPtr),
 						typeof(UInt16),
 						typeof(bool)},
 
@@ -484,7 +484,7 @@ namespace BradeVel.BaseClasses.EditDriver
 				typeof(UInt32),
 				new Type[]{typeof(UInt32),
 						typeof(UInt16),
-						typeof(UInt32),
+						typeof(IntPtr),
 						typeof(StringBuilder),
 						typeof(UInt16),
 						typeof(bool)},
@@ -505,7 +505,7 @@ namespace BradeVel.BaseClasses.EditDriver
 				typeof(UInt32),
 				new Type[]{ typeof(UInt32),
 							typeof(UInt16),
-							typeof(UInt32)
+							typeof(IntPtr)
 						   },
 					
 				CallingConvention.Cdecl,
@@ -862,7 +862,7 @@ namespace BradeVel.BaseClasses.EditDriver
 				new Type[]{ typeof(UInt32),
 							typeof(UInt16),
 							typeof(byte),
-							typeof(UInt32),
+							typeof(IntPtr),
 							typeof(UInt16)
 						   },
 					
@@ -901,7 +901,7 @@ namespace BradeVel.BaseClasses.EditDriver
 				typeof(UInt32),
 				new Type[]{ typeof(UInt32),
 							typeof(UInt16),
-							typeof(UInt32),
+							typeof(IntPtr),
 							typeof(UInt32)
 						   },
 					
@@ -921,7 +921,7 @@ namespace BradeVel.BaseClasses.EditDriver
 				typeof(UInt32),
 				new Type[]{ typeof(UInt32),
 							typeof(UInt16),
-							typeof(UInt32),
+							typeof(IntPtr),
 							typeof(UInt32)
 						   },
 					
@@ -941,7 +941,7 @@ namespace BradeVel.BaseClasses.EditDriver
 				typeof(UInt32),
 				new Type[]{ typeof(UInt32),
 							typeof(UInt16),
-							typeof(UInt32),
+							typeof(IntPtr),
 							typeof(UInt32)
 						   },
 					
@@ -961,7 +961,7 @@ namespace BradeVel.BaseClasses.EditDriver
 				typeof(UInt32),
 				new Type[]{ typeof(UInt32),
 							typeof(UInt16),
-							typeof(UInt32),
+							typeof(IntPtr),
 							typeof(UInt32)
 						   },
 					

@@ -116,6 +116,7 @@ namespace iodio
 			{
 				case IodManagerBase.CaptionType.Editor:
 				case IodManagerBase.CaptionType.View:
+				case IodManagerBase.CaptionType.eGcDrvModel:
 					System.Reflection.Assembly ass = System.Reflection.Assembly.GetExecutingAssembly();
 					string resName = string.Format("{0}.StringTbl", ass.GetName().Name);
 

@@ -438,7 +438,7 @@ namespace BradeVel.Drivers.PRIVATO {
             if (decEnd > Int16.MaxValue) {
                decEnd = Int16.MaxValue;
             }
-            else if (decStart < Int16.MinValue) {
+            else if (decEnd < Int16.MinValue) {
                decEnd = Int16.MinValue;
             }
             udStart.Value = decStart;

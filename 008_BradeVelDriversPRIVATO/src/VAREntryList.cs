@@ -1264,7 +1264,7 @@ namespace BradeVel.Drivers.PRIVATO
 		}
 
 		/// <summary>
-		/// Splits the chosen path at the last '\'. The extension is the text after the last '.',
+		/// Splits the chosen path at the last directory separator. The extension is the text after the last '.',
 		/// and a name without '.' is compared whole. Only CSV and IEC, in any case, are imported.
 		/// </summary>
 		private void ImportFileDialog_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
@@ -1278,7 +1278,7 @@ namespace BradeVel.Drivers.PRIVATO
 			nCharPos = ImportFileDialog.FileName.Trim().Length;
 			int iFileLen = nCharPos;
 
-			nCharPos = ImportFileDialog.FileName.Trim().LastIndexOf("\\");
+			nCharPos = ImportFileDialog.FileName.Trim().LastIndexOf(Path.DirectorySeparatorChar);
 			strTempFileName = ImportFileDialog.FileName.Trim().Substring(nCharPos, iFileLen - nCharPos);
 			strTempFileName = strTempFileName.Remove(0,1).Trim();//remove \\
 			strFilePath = ImportFileDialog.FileName.Trim().Substring(0, nCharPos);
@@ -1291,7 +1291,7 @@ namespace BradeVel.Drivers.PRIVATO
 			
 			else if(string.Compare(strExtention, "IEC", true) == 0)
 			{
-				ImportIECFile(strFileName);
+				ImportIECFile(ImportFileDialog.FileName);
 			}
 			else
 			{
@@ -1455,7 +1455,7 @@ namespace BradeVel.Drivers.PRIVATO
 						}
 					}
 
-					if( myCsvRecords[nLine][0] == "" )
+					if( myCsvRecords[nLine][nVariableIndex] == "" )
 					{
 						continue; // Skip empty var names
 					}
@@ -1619,7 +1619,7 @@ namespace BradeVel.Drivers.PRIVATO
 			bool brResult = false;
 			if(bCheckForbit)
 			{
-				uint nResult = m_EXTFile.StringToDeviceItem(0, strOurAddress, out bDeviceItem, true);
+				uint nResult = m_EXTFile.StringToDeviceItem(m_usModel, strOurAddress, out bDeviceItem, true);
 				if(nResult != 0)
 				{
 					brResult = true;
@@ -1627,16 +1627,16 @@ namespace BradeVel.Drivers.PRIVATO
 			}
 			else
 			{
-				uint nResult = m_EXTFile.StringToDeviceItem(0, strOurAddress, out bDeviceItem, true);
+				uint nResult = m_EXTFile.StringToDeviceItem(m_usModel, strOurAddress, out bDeviceItem, true);
 				if(nResult != 0)
 				{
-					nResult = m_EXTFile.StringToDeviceItem(0, strOurAddress, out bDeviceItem, false);
+					nResult = m_EXTFile.StringToDeviceItem(m_usModel, strOurAddress, out bDeviceItem, false);
 				}
 				if(nResult != 0)
 				{
 					brResult = true;
 				}
-				else if( (byte) (bDeviceItem[0] & 0xF) != 0x00 || m_EXTFile.DeviceItemToString(0, bDeviceItem, out strOurAddress, false) != 0)
+				else if( (byte) (bDeviceItem[0] & 0xF) != 0x00 || m_EXTFile.DeviceItemToString(m_usModel, bDeviceItem, out strOurAddress, false) != 0)
 				{
 					brResult = true;
 				}
@@ -1685,7 +1685,7 @@ namespace BradeVel.Drivers.PRIVATO
 		private string GetAddressFromCSV(string strInAddress)
 		{
 			string strOutAddress = strInAddress;
-			if(strInAddress.Length == 0 || strInAddress[0] != '%') return null;
+			if(strInAddress.Length < 3 || strInAddress[0] != '%') return null;
 			if(strInAddress[1] != 'M' && strInAddress[1] != 'I' && strInAddress[1] != 'Q') return null;
 			if(strInAddress[2] == 'D') strOutAddress = strInAddress.Substring(0, 2) + 'W' + strInAddress.Substring(3);
 			else if(strInAddress[2] != 'X' && strInAddress[2] != 'W') return null;
@@ -1771,8 +1771,7 @@ namespace BradeVel.Drivers.PRIVATO
 		{			 
 			try
 			{
-				// strFile is the bare file name, so it is resolved against the process's current
-				// directory. Code page 932 is Japanese Shift JIS.
+				// strFile is the full path of the chosen file. Code page 932 is Japanese Shift JIS.
 				System.IO.StreamReader sr = new System.IO.StreamReader(strFile, Encoding.GetEncoding(932));
 				string strLine;
 				int nPos;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Resources;
-using BradeVel.IDataInfo;
 namespace BradeVel.Drivers.PRIVATO
 {
 	public class VarEdit : System.Windows.Forms.Form

@@ -477,6 +477,17 @@ namespace ioexm
         // 段数チェックフラグの値
         public const int DEPTH_CHECK_ON = 0;
         public const int DEPTH_CHECK_OFF = 1;
+
+        /// <summary>ユニット構成</summary>
+        public enum eLevel
+        {
+            /// <summary>ドライバ</summary>
+            eLvlDrv = 0,
+            /// <summary>モジュール</summary>
+            eLvlMdl = 1,
+            /// <summary>ターミナル</summary>
+            eLvlTrm = 2
+        }
         
         /***** variables *********************************************/
 

@@ -1003,7 +1003,7 @@ namespace BradeVel.Drivers.PELTETIX_MODT {
             }
             for (UInt32 i = 0; i < convq80.Length; i++)
             {
-                if (convq80[i] != convIp[i])
+                if (i >= convIp.Length || convq80[i] != convIp[i])
                 {
                     MessageBox.Show(this, m_resxString.GetString(strMessageKey), m_rmString.GetString("TitleRange"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     ret = false;

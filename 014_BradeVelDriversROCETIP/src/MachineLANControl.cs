@@ -735,7 +735,7 @@ namespace BradeVel.Drivers.ROC_ETIP
 				return null;
 
 			string strValue = null;
-			m_api.GetDefaultProperty(strPropertyName, out strValue);
+			m_api.GetDefaultProperty(strPropertyName, ref strValue);
 		
 			return strValue;
 		}

@@ -1169,6 +1169,9 @@ namespace BradeVel.Drivers.YAS_MPES
                                 byte3 = byte2[6];
                                 if (strdev != null && strdev != "")
                                 {
+                                    // Setting the text raises SelectedIndexChanged, which clears
+                                    // and refills the board and channel lists.
+                                    ComboDeviceType.Text = strdev;
                                     switch (strdev)
                                     {
                                         case "COM_I/O_S":
@@ -1185,7 +1188,7 @@ namespace BradeVel.Drivers.YAS_MPES
                                                 // The channel is stored 1-based, while the list is
                                                 // 0-based. Channel 1 maps to index 0.
                                                 cbCIR.SelectedIndex = byte3 - 1;
-                                                ite += 9;
+                                                ite += 7 + byte3.ToString().Length;
                                                 break;
                                             }
                                         case "SDA":
@@ -1197,17 +1200,14 @@ namespace BradeVel.Drivers.YAS_MPES
                                                 cbDEVICE.SelectedIndex = byte4;
                                                 cbCIR.Enabled = true;
                                                 cbCIR.SelectedIndex = byte3 - 1;
-                                                ite += 7;
+                                                ite += 5 + byte3.ToString().Length;
                                                 break;
                                             }
                                     }
-                                    // Setting the text raises SelectedIndexChanged, which clears
-                                    // and refills the board and channel lists.
-                                    ComboDeviceType.Text = strdev;
                                     // Skips the type name plus ite extra leading characters so
                                     // only the address digits go back into the edit box. For
-                                    // "COM_S" the nine skipped characters match a prefix such as
-                                    // "260IF/16/".
+                                    // "COM_S" the skipped characters match a prefix such as
+                                    // "260IF/16/" or "260IF/1/".
                                     EditAddress.Text = strTmp.Substring(strdev.Length + ite); 
                                     uRV=0;
                                     return uRV; 

@@ -41,7 +41,7 @@ namespace ioexm
 				RadioButton rb = new RadioButton();
 				rb.Text = st.name;
 				rb.Tag = st;
-				rb.Size = new System.Drawing.Size(140, 20);
+				rb.Size = new System.Drawing.Size(130, 20);
 				rb.Checked = (st.id == m_module.unit_type);
 				rb.CheckedChanged += new System.EventHandler(this.rbUnit_CheckedChanged);
 				pnUnits.Controls.Add(rb);
@@ -102,7 +102,7 @@ namespace ioexm
 			{
 				foreach (RadioButton rb in pnUnits.Controls)
 				{
-					if (rb.Checked && rb.Visible)
+					if (rb.Checked && InCategory((stUnit)rb.Tag))
 					{
 						return (stUnit)rb.Tag;
 					}
@@ -111,17 +111,21 @@ namespace ioexm
 			}
 		}
 
+		private bool InCategory(stUnit st)
+		{
+			return rbAll.Checked || (rbBit.Checked && st.category == 1) || (rbAnalog.Checked && st.category == 2);
+		}
+
 		/// <summary>lays out the units of the chosen category in two columns</summary>
 		private void ShowUnits()
 		{
 			int n = 0;
 			foreach (RadioButton rb in pnUnits.Controls)
 			{
-				stUnit st = (stUnit)rb.Tag;
-				rb.Visible = rbAll.Checked || (rbBit.Checked && st.category == 1) || (rbAnalog.Checked && st.category == 2);
-				if (rb.Visible)
+				rb.Visible = InCategory((stUnit)rb.Tag);
+				if (InCategory((stUnit)rb.Tag))
 				{
-					rb.Location = new System.Drawing.Point(4 + (n % 2) * 146, 4 + (n / 2) * 22);
+					rb.Location = new System.Drawing.Point(4 + (n % 2) * 136, 4 + (n / 2) * 22);
 					n++;
 				}
 			}

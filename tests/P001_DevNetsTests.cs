@@ -3,45 +3,16 @@ using System.IO;
 using System.Windows.Forms;
 using BradeVel.BaseClasses.EditDriver;
 using Xunit;
+using static Tests.Drivers;
 
 namespace Tests
 {
 	/// <summary>001 DEV_NETS pages as its DriverProperty hands them out, on the native stand-in DEV_NETS.w32.</summary>
 	public class P001_DevNetsTests
 	{
-		static uint s_id = 1000;
-
 		static void With(Action<BradeVel.Drivers.DEV_NETS.DriverProperty, uint> job)
 		{
-			var dp = new BradeVel.Drivers.DEV_NETS.DriverProperty();
-			uint id = s_id++;
-			string repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
-			Assert.Equal(0u, dp.CreateDriver(id, Path.Combine(repo, "stubs", "native", "bin", "DEV_NETSu32.dll")));
-			try
-			{
-				job(dp, id);
-			}
-			finally
-			{
-				dp.ReleaseDriver(id);
-			}
-		}
-
-		static T Get<T>(Control page, string name) where T : Control
-		{
-			return (T)page.Controls.Find(name, true)[0];
-		}
-
-		/// <summary>Types into the spin box's edit field, as a user does.</summary>
-		static void Type(NumericUpDown ud, string text)
-		{
-			foreach (Control c in ud.Controls)
-			{
-				if (c is TextBox)
-				{
-					c.Text = text;
-				}
-			}
+			Drivers.With<BradeVel.Drivers.DEV_NETS.DriverProperty>(new BradeVel.Drivers.DEV_NETS.DriverProperty(), "DEV_NETS", job);
 		}
 
 		[Fact]

@@ -3,45 +3,16 @@ using System.IO;
 using System.Windows.Forms;
 using BradeVel.BaseClasses.EditDriver;
 using Xunit;
+using static Tests.Drivers;
 
 namespace Tests
 {
 	/// <summary>003's base pages as the editor gets them from DriverProperty.NewGUI, on the native stand-in EDITDRIVER.w32.</summary>
 	public class P003_EditDriverTests
 	{
-		static uint s_id = 3000;
-
 		static void With(Action<DriverProperty, uint> job)
 		{
-			DriverProperty dp = new DriverProperty();
-			uint id = s_id++;
-			string repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
-			Assert.Equal(0u, dp.CreateDriver(id, Path.Combine(repo, "stubs", "native", "bin", "EDITDRIVERu32.dll")));
-			try
-			{
-				job(dp, id);
-			}
-			finally
-			{
-				dp.ReleaseDriver(id);
-			}
-		}
-
-		static T Get<T>(Control page, string name) where T : Control
-		{
-			return (T)page.Controls.Find(name, true)[0];
-		}
-
-		/// <summary>Types into the spin box's edit field, as a user does (setting NumericUpDown.Text clamps at once under Mono).</summary>
-		static void Type(NumericUpDown ud, string text)
-		{
-			foreach (Control c in ud.Controls)
-			{
-				if (c is TextBox)
-				{
-					c.Text = text;
-				}
-			}
+			Drivers.With<DriverProperty>(new DriverProperty(), "EDITDRIVER", job);
 		}
 
 		[Fact]

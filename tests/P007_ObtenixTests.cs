@@ -3,45 +3,16 @@ using System.IO;
 using System.Windows.Forms;
 using BradeVel.BaseClasses.EditDriver;
 using Xunit;
+using static Tests.Drivers;
 
 namespace Tests
 {
 	/// <summary>007's pages as the editor gets them from its DriverProperty, on the native stand-in OBTENIX_FSIO.w32.</summary>
 	public class P007_ObtenixTests
 	{
-		static uint s_id = 7000;
-
 		static void With(Action<DriverProperty, uint> job)
 		{
-			DriverProperty dp = new BradeVel.Drivers.OBTENIX_FSIO.DriverProperty();
-			uint id = s_id++;
-			string repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
-			Assert.Equal(0u, dp.CreateDriver(id, Path.Combine(repo, "stubs", "native", "bin", "OBTENIX_FSIOu32.dll")));
-			try
-			{
-				job(dp, id);
-			}
-			finally
-			{
-				dp.ReleaseDriver(id);
-			}
-		}
-
-		static T Get<T>(Control page, string name) where T : Control
-		{
-			return (T)page.Controls.Find(name, true)[0];
-		}
-
-		/// <summary>Types into the spin box's edit field, as a user does.</summary>
-		static void Type(NumericUpDown ud, string text)
-		{
-			foreach (Control c in ud.Controls)
-			{
-				if (c is TextBox)
-				{
-					c.Text = text;
-				}
-			}
+			Drivers.With<DriverProperty>(new BradeVel.Drivers.OBTENIX_FSIO.DriverProperty(), "OBTENIX_FSIO", job);
 		}
 
 		[Fact]

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using BradeVel.BaseClasses.EditDriver;
 using BradeVel.Drivers.PRIVATO;
 using Xunit;
+using static Tests.Drivers;
 
 namespace Tests
 {
@@ -16,24 +17,12 @@ namespace Tests
 	/// </summary>
 	public class P008_PrivatoTests
 	{
-		static uint s_id = 8000;
-		const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
 		static void With(Action<BradeVel.Drivers.PRIVATO.DriverProperty, uint, IDriverAPIs> job)
 		{
-			var dp = new BradeVel.Drivers.PRIVATO.DriverProperty();
-			uint id = s_id++;
-			string repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
-			Assert.Equal(0u, dp.CreateDriver(id, Path.Combine(repo, "stubs", "native", "bin", "PRIVATOu32.dll")));
-			try
-			{
-				job(dp, id, dp.DriverAPIs(id));
-			}
-			finally
-			{
-				dp.ReleaseDriver(id);
-			}
+			Drivers.With(new BradeVel.Drivers.PRIVATO.DriverProperty(), "PRIVATO", (dp, id) => job(dp, id, dp.DriverAPIs(id)));
 		}
+
+		const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
 		static object Call(object o, string method, params object[] args)
 		{

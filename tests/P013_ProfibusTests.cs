@@ -6,65 +6,16 @@ using System.Reflection;
 using System.Windows.Forms;
 using BradeVel.BaseClasses.EditDriver;
 using Xunit;
+using static Tests.Drivers;
 
 namespace Tests
 {
 	/// <summary>013's pages as the editor gets them from its DriverProperty, on the native stand-in PROFIBUS.w32.</summary>
 	public class P013_ProfibusTests
 	{
-		static uint s_id = 13000;
-
 		static void With(Action<DriverProperty, uint> job)
 		{
-			DriverProperty dp = new BradeVel.Drivers.PROFIBUS.DriverProperty();
-			uint id = s_id++;
-			string repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
-			Assert.Equal(0u, dp.CreateDriver(id, Path.Combine(repo, "stubs", "native", "bin", "PROFIBUSu32.dll")));
-			try
-			{
-				job(dp, id);
-			}
-			finally
-			{
-				dp.ReleaseDriver(id);
-			}
-		}
-
-		static T Get<T>(Control page, string name) where T : Control
-		{
-			return (T)page.Controls.Find(name, true)[0];
-		}
-
-		/// <summary>Types into the spin box's edit field, as a user does.</summary>
-		static void Type(NumericUpDown ud, string text)
-		{
-			ud.Controls.OfType<TextBox>().First().Text = text;
-		}
-
-		/// <summary>Runs body, closing every message box it opens; returns their texts.</summary>
-		static List<string> Messages(Action body)
-		{
-			var seen = new List<string>();
-			var timer = new Timer { Interval = 20 };
-			timer.Tick += (s, e) =>
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray())
-				{
-					FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-					seen.Add(text != null ? (string)text.GetValue(f) : f.Text);
-					f.Close();
-				}
-			};
-			timer.Start();
-			try
-			{
-				body();
-			}
-			finally
-			{
-				timer.Dispose();
-			}
-			return seen;
+			Drivers.With<DriverProperty>(new BradeVel.Drivers.PROFIBUS.DriverProperty(), "PROFIBUS", job);
 		}
 
 		[Fact]

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using BradeVel.BaseClasses.EditDriver;
 using BradeVel.Drivers.ROC_ETIP;
 using Xunit;
+using static Tests.Drivers;
 
 namespace Tests
 {
@@ -15,22 +16,9 @@ namespace Tests
 	/// </summary>
 	public class P014_RocEtipTests
 	{
-		static uint s_id = 14000;
-
 		static void With(Action<BradeVel.Drivers.ROC_ETIP.DriverProperty, uint, IDriverAPIs> job)
 		{
-			var dp = new BradeVel.Drivers.ROC_ETIP.DriverProperty();
-			uint id = s_id++;
-			string repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
-			Assert.Equal(0u, dp.CreateDriver(id, Path.Combine(repo, "stubs", "native", "bin", "ROC_ETIPu32.dll")));
-			try
-			{
-				job(dp, id, dp.DriverAPIs(id));
-			}
-			finally
-			{
-				dp.ReleaseDriver(id);
-			}
+			Drivers.With(new BradeVel.Drivers.ROC_ETIP.DriverProperty(), "ROC_ETIP", (dp, id) => job(dp, id, dp.DriverAPIs(id)));
 		}
 
 		static Control Ctl(Control root, string name)

@@ -4,33 +4,16 @@ using System.Linq;
 using System.Windows.Forms;
 using BradeVel.BaseClasses.EditDriver;
 using Xunit;
+using static Tests.Drivers;
 
 namespace Tests
 {
 	/// <summary>015 YAS_MPES device page as its DriverProperty hands it out, on the native stand-in YAS_MPES.w32.</summary>
 	public class P015_YasMpesTests
 	{
-		static uint s_id = 15000;
-
 		static void With(Action<BradeVel.Drivers.YAS_MPES.DriverProperty, uint> job)
 		{
-			var dp = new BradeVel.Drivers.YAS_MPES.DriverProperty();
-			uint id = s_id++;
-			string repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
-			Assert.Equal(0u, dp.CreateDriver(id, Path.Combine(repo, "stubs", "native", "bin", "YAS_MPESu32.dll")));
-			try
-			{
-				job(dp, id);
-			}
-			finally
-			{
-				dp.ReleaseDriver(id);
-			}
-		}
-
-		static T Get<T>(Control page, string name) where T : Control
-		{
-			return (T)page.Controls.Find(name, true)[0];
+			Drivers.With<BradeVel.Drivers.YAS_MPES.DriverProperty>(new BradeVel.Drivers.YAS_MPES.DriverProperty(), "YAS_MPES", job);
 		}
 
 		/// <summary>Enters type, board, channel and number on a fresh page of group and saves.</summary>

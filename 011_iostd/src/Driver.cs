@@ -5,7 +5,7 @@ using BradeVel.IODriver.Library;
 
 namespace iostd
 {
-    public class Driver : IONodeData
+    public partial class Driver : IONodeData
     {
         const int BINARY_LENGTH = 4;
 

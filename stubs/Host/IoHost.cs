@@ -5,7 +5,7 @@
 // terminals and prints the tree, its captions, IEC addresses and errors to standard output.
 // Verbs (key=value, --key value or lines of an @file), run in order (model= when the driver is
 // created; without load= a new tree is built first):
-//   model=N  load=FILE  press=BUTTON[,DIALOG-CLICK...]  bind=PATH,bit|word[,in|out][,ARRAY]
+//   model=N  load=FILE  press=BUTTON[,DIALOG-CLICK|BOX=VALUE...]  bind=PATH,bit|word[,in|out][,ARRAY]
 //   set=NAME,VALUE (a setup-page control by its Name: a box's text or a list's item)
 //   key=KEYS  setup  cancel  check  change-model=N  logic=bitN:0|1 / logic=dwordN:V  about  save=FILE  --auto
 using System;
@@ -494,7 +494,11 @@ namespace Host
 				{
 					at++;
 					Control c = FindControl(dialog, click);
-					if (c is RadioButton)
+					// NAME=VALUE types the value into the dialog's box of that Name
+					Control box = c == null && click.Contains("=") ? dialog.Controls.Find(click.Substring(0, click.IndexOf('=')), true).FirstOrDefault() : null;
+					if (box != null)
+						box.Text = click.Substring(click.IndexOf('=') + 1);
+					else if (c is RadioButton)
 						((RadioButton)c).Checked = true;
 					else if (c is CheckBox)
 						((CheckBox)c).Checked = !((CheckBox)c).Checked;

@@ -51,6 +51,7 @@ namespace norlatia
             Assembly assembly       = Assembly.GetExecutingAssembly();
             string   strBaseName    = string.Format("{0}.Misc.StringTbl", assembly.GetName().Name);
             m_rm    = new ResourceManager(strBaseName, assembly);
+            for (int i = 0; i < LVL_COUNT; i++) DRV_LVL_NAME[i] = m_rm.GetString("Level" + i + "Name");
             // Order matters: GetImage picks images by index, with 0 to 1 by level, 2/3 for PDO
             // direction, 4 as a warning, and 6 to 10 by terminal width.
             images  = new Image[]
@@ -494,8 +495,6 @@ namespace norlatia
                 case eLevel.eLvlNode:
                 case eLevel.eLvlPDO:
                 case eLevel.eLvlNWV:
-                    // The array is allocated with LVL_COUNT entries but never filled here, so
-                    // these names stay null unless set elsewhere.
                     return DRV_LVL_NAME[level];
                 default:
                     return string.Empty;

@@ -6,7 +6,6 @@ using System . Xml ;
 using System . Reflection ;
 using norlatia . IOWindowItems ;
 using norlatia . CoBrickWrappers . Misc ;
-using norlatia . Forms ;
 using norlatia . Misc ;
 using System . Windows . Forms ;
 using Ixxat . BrickInterop . CanOpen ;

@@ -386,9 +386,12 @@ namespace Host
 			using (BinaryReader r = new BinaryReader(File.OpenRead(file)))
 			{
 				int length = r.ReadInt32();
-				Manager.ConfigFilename = Path.ChangeExtension(file, ".cfg");
-				Manager.SetConfigData(length < 0 ? null : r.ReadBytes(length));
+				byte[] config = length < 0 ? null : r.ReadBytes(length);
+				// as the editor: the saved nodes are built before the driver gets its data (009 binds them in SetConfigData)
 				m_Root = Read(r);
+				IOTreeNode saved = Tree;
+				Manager.ConfigFilename = Path.ChangeExtension(file, ".cfg");
+				Manager.SetConfigData(config);
 				m_Vars.Clear();
 				for (int i = r.ReadInt32(); i > 0; i--)
 					m_Vars[r.ReadInt32()] = new Variable { VarType = (eIoVarType)r.ReadInt32(), IoType = (eIoInOutType)r.ReadInt32(), Elements = r.ReadInt32() };
@@ -478,48 +481,151 @@ namespace Host
 		/// <summary>answers the next modal dialog with the clicks given, then closes it if still open</summary>
 		public Timer AnswerDialog(params string[] clicks)
 		{
+			return Answer(new Queue<string>(clicks), null);
+		}
+
+		/// <summary>
+		/// Answers the next modal dialog (above the one given) with clicks from the queue until it
+		/// closes. A dialog a click opens takes the next clicks; what it leaves goes on here.
+		/// </summary>
+		Timer Answer(Queue<string> clicks, Form below)
+		{
 			Timer timer = new Timer { Interval = 50 };
 			DateTime end = DateTime.Now.AddSeconds(10);
+			bool busy = false;
+			List<Form> answered = new List<Form>();
 			timer.Tick += (s, e) =>
 			{
-				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-				if (dialog == null && DateTime.Now < end)
-					return;
-				timer.Stop();
-				timer.Dispose();
-				if (dialog == null)
-					return;
-				int at = 0;
-				foreach (string click in clicks)
+				// one dialog after the other until disposed or 10 s without one; a dialog without
+				// buttons (progress) closes itself
+				Form dialog = busy ? null : Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f != below);
+				if (dialog == null || answered.Contains(dialog) || !All(dialog).Any(c => c is IButtonControl))
 				{
-					at++;
-					Control c = FindControl(dialog, click);
-					// NAME=VALUE types the value into the dialog's box of that Name
-					Control box = c == null && click.Contains("=") ? dialog.Controls.Find(click.Substring(0, click.IndexOf('=')), true).FirstOrDefault() : null;
-					if (box != null)
-						box.Text = click.Substring(click.IndexOf('=') + 1);
-					else if (c is RadioButton)
-						((RadioButton)c).Checked = true;
-					else if (c is CheckBox)
-						((CheckBox)c).Checked = !((CheckBox)c).Checked;
-					else if (c is IButtonControl)
-					{
-						// the clicks left answer a further modal dialog (a message) the button opens
-						Timer next = AnswerDialog(clicks.Skip(at).ToArray());
-						((IButtonControl)c).PerformClick();
-						bool answered = !next.Enabled;
-						next.Dispose();
-						if (answered)
-							break;
-					}
-					else
-						Report("no control " + click + " on " + dialog.Text);
+					if (!busy && DateTime.Now > end)
+						timer.Dispose();
+					return;
 				}
-				if (dialog.Visible)
+				busy = true;
+				answered.Add(dialog);
+				while (clicks.Count > 0 && dialog.Visible && dialog.DialogResult == DialogResult.None)
+				{
+					string click = clicks.Dequeue();
+					using (Answer(clicks, dialog))
+						if (!Act(dialog, click))
+							Report("no control " + click + " on " + dialog.Text);
+				}
+				if (dialog.Visible && dialog.DialogResult == DialogResult.None)
 					dialog.Close();
+				busy = false;
+				end = DateTime.Now.AddSeconds(10);
 			};
 			timer.Start();
 			return timer;
+		}
+
+		/// <summary>
+		/// One click: a control by its text or Name (button, radio button, check box toggled, tab page),
+		/// else a grid cell by its value ("Column/Value", column header or Name; "dbl:" first to double-click it)
+		/// or a tree node ("Parent/Text") to select;
+		/// NAME=VALUE fills a box found by its Name, its label's text or a grid column (header or Name) of the current row.
+		/// </summary>
+		static bool Act(Control root, string click)
+		{
+			int eq = click.IndexOf('=');
+			Control c = FindControl(root, click) ?? root.Controls.Find(click, true).FirstOrDefault();
+			if (c == null && eq > 0)
+				return Fill(root, click.Substring(0, eq), click.Substring(eq + 1));
+			if (c is RadioButton)
+				((RadioButton)c).Checked = true;
+			else if (c is CheckBox)
+				((CheckBox)c).Checked = !((CheckBox)c).Checked;
+			else if (c is TabPage)
+				((TabControl)c.Parent).SelectedTab = (TabPage)c;
+			else if (c is IButtonControl)
+				((IButtonControl)c).PerformClick();
+			else
+			{
+				// "dbl:" first double-clicks the grid cell found
+				bool dbl = click.StartsWith("dbl:");
+				string[] parts = click.Substring(dbl ? 4 : 0).Split('/');
+				string last = parts[parts.Length - 1];
+				foreach (DataGridView g in All(root).OfType<DataGridView>())
+					foreach (DataGridViewRow row in g.Rows)
+						foreach (DataGridViewCell cell in row.Cells)
+							if (cell.Visible && Convert.ToString(cell.Value) == last && (parts.Length == 1 || g.Columns[cell.ColumnIndex].HeaderText == parts[0] || g.Columns[cell.ColumnIndex].Name == parts[0]))
+							{
+								g.ClearSelection();
+								g.CurrentCell = cell;
+								row.Selected = true;
+								if (dbl)
+									typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { new DataGridViewCellEventArgs(cell.ColumnIndex, row.Index) });
+								return true;
+							}
+				foreach (TreeView t in All(root).OfType<TreeView>())
+				{
+					TreeNode node = Nodes(t.Nodes).FirstOrDefault(n => n.Text == last && (parts.Length == 1 || (n.Parent != null && n.Parent.Text == parts[0])));
+					if (node != null)
+					{
+						t.SelectedNode = node;
+						return true;
+					}
+				}
+				return false;
+			}
+			return true;
+		}
+
+		static bool Fill(Control root, string name, string value)
+		{
+			Control box = root.Controls.Find(name, true).FirstOrDefault();
+			Label label = All(root).OfType<Label>().FirstOrDefault(l => Text(l) == name);
+			if (box == null && label != null)
+				box = label.Parent.Controls.Cast<Control>().Where(c => !(c is Label) && !(c is ButtonBase) && c.Visible && c.Left > label.Left
+					&& Math.Abs(c.Top - label.Top) < 16).OrderBy(c => c.Left).FirstOrDefault();
+			if (box == null)
+			{
+				DataGridView g = All(root).OfType<DataGridView>().FirstOrDefault(v => v.CurrentRow != null && v.Columns.Cast<DataGridViewColumn>().Any(col => col.HeaderText == name || col.Name == name));
+				if (g == null)
+					return false;
+				DataGridViewColumn column = g.Columns.Cast<DataGridViewColumn>().First(col => col.HeaderText == name || col.Name == name);
+				System.Data.DataRowView bound = g.CurrentRow.DataBoundItem as System.Data.DataRowView;
+				if (bound != null)   // as the grid commits an edit: into the bound row
+					bound.Row[column.DataPropertyName] = Convert.ChangeType(value, bound.Row.Table.Columns[column.DataPropertyName].DataType, CultureInfo.InvariantCulture);
+				else
+					g.CurrentRow.Cells[column.Index].Value = value;
+				return true;
+			}
+			box.Focus();
+			if (box is NumericUpDown)
+				((NumericUpDown)box).Value = decimal.Parse(value, CultureInfo.InvariantCulture);
+			else if (box is ComboBox && ((ComboBox)box).FindStringExact(value) >= 0)
+				((ComboBox)box).SelectedIndex = ((ComboBox)box).FindStringExact(value);
+			else
+				box.Text = value;
+			// as leaving the box
+			typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new System.ComponentModel.CancelEventArgs() });
+			typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+			return true;
+		}
+
+		static IEnumerable<Control> All(Control root)
+		{
+			foreach (Control c in root.Controls)
+			{
+				yield return c;
+				foreach (Control k in All(c))
+					yield return k;
+			}
+		}
+
+		static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+		{
+			foreach (TreeNode n in nodes)
+			{
+				yield return n;
+				foreach (TreeNode k in Nodes(n.Nodes))
+					yield return k;
+			}
 		}
 
 		static Control FindControl(Control root, string path)

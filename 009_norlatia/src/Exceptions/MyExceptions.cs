@@ -1,7 +1,6 @@
 using System;
 
 using norlatia.CoBrickWrappers.CoBrickNode;
-using norlatia.CoBrickWrappers.Communication;
 using norlatia.CoBrickWrappers.Misc;
 using ComSys = BradeVel.IODriver.Library;
 using BrickIOP = Ixxat.BrickInterop;

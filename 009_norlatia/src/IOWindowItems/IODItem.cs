@@ -191,7 +191,7 @@ namespace norlatia.IOWindowItems
 		public override byte[] GetBytes()
 		{
 			return norlatia.Misc.Utility.ConvertToBYTEs(
-				m_LvlInfo
+				new object[]{ m_LvlInfo }
 				);
 		}
 		#endregion //helper functions

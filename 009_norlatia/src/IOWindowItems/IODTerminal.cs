@@ -41,9 +41,6 @@ namespace norlatia.IOWindowItems
         public IODTerminal(int nIndex, byte[] bytes)
             : base(nIndex, 3, bytes)
         {
-            // This sets a fresh four-byte array and replaces whatever m_Bytes held before this
-            // line runs.
-            m_SaveData.m_Bytes = new byte[4];
         }
         
         /// <summary>

@@ -84,8 +84,7 @@ namespace norlatia.IOWindowItems
 				CfgReader.ReadUInt16();
 				m_CommPar.dwHeartbeatInterval = CfgReader.ReadUInt32();
 				m_CommPar.dwSyncPeriod = CfgReader.ReadUInt32();
-				// The baud rate is read only to move past it. It is not restored into m_CommPar.
-				CfgReader.ReadUInt16();
+				m_CommPar.wBaudrate = CfgReader.ReadUInt16();
 
 				// DCF tag and size
 				CfgReader.ReadUInt32();

@@ -15,18 +15,7 @@ namespace norlatia.Misc
 	{
 		private readonly string[]	m_CoBrickFiles = new string[]
 		{
-			"Candbs.exe",
-			"CANopenBrick.dll",
-			"Cdbsps.dll",
-			"CoBrBinGen.exe",
-			"COPLINK.dll",
-			"edmlib.dll",
-			"EdsLib.dll",
-			"EdsLib.dll",
-			"msvcp60.dll",
-			"UnzDll.dll",
-			"XErrorII.dll",
-			"ZipDll.dll"
+			"Ixxat.BrickInterop.dll"
 			};
 
 		private readonly string[]	m_CataCoreFiles = new string[]
@@ -55,8 +44,6 @@ namespace norlatia.Misc
 				DirectoryCheck();
 
 				FileCheck();
-
-				RegistryCheck();
 			}
 			catch(System.Exception)
 			{

@@ -84,8 +84,8 @@ namespace norlatia.Misc
         {
             get
             {
-                // Under the machine-wide Common Program Files folder, not the document root.
-                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles), con_SysFolderName);
+                // The folder the CANopen library is installed in: beside this assembly.
+                return m_AppLocation;
             }
         }
 

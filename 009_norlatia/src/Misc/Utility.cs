@@ -57,7 +57,7 @@ namespace norlatia.Misc
 			{
 				// false because the target is a fresh zeroed buffer with nothing to release.
 				Marshal.StructureToPtr(var[i],ptrVal, false);
-				ptrVal = new IntPtr(ptrVal.ToInt32() + Marshal.SizeOf(var[i]) );
+				ptrVal = new IntPtr(ptrVal.ToInt64() + Marshal.SizeOf(var[i]) );
 			}
 			gch1.Free();
 
@@ -84,7 +84,7 @@ namespace norlatia.Misc
 					// values read at consecutive offsets. The buffer must hold the sum of their
 					// sizes.
 					types[i] = Marshal.PtrToStructure( ptrVal, types[i].GetType() );
-					ptrVal = new IntPtr(ptrVal.ToInt32() + Marshal.SizeOf(types[i]) );
+					ptrVal = new IntPtr(ptrVal.ToInt64() + Marshal.SizeOf(types[i]) );
 				}
 			}
 			finally

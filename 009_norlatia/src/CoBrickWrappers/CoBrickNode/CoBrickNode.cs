@@ -9,7 +9,6 @@ using norlatia.CoBrickWrappers.Misc;
 using norlatia.CoBrickWrappers.ThreadGuarding;
 using norlatia.IOWindowItems;
 using norlatia.Exceptions;
-using norlatia.LGIOCom;
 
 namespace norlatia.CoBrickWrappers.CoBrickNode
 {
@@ -642,13 +641,16 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
             // are left out of m_Children.
             this.m_Children.Clear();
 
+            ushort terminalNo = 0;
             foreach (PDOWrapper pdo in this.m_AllPDOs)
             {
                 if (pdo.p_Enabled)
                 {
                     if (bRecursive)
                     {
+                        pdo.m_NextTerminalNo = terminalNo;
                         pdo.RefleshChildren();
+                        terminalNo = pdo.m_NextTerminalNo;
                     }
 
                     this.m_Children.Add(pdo);

@@ -189,11 +189,14 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
         /// <param name="bRecursive">Resolve with children</param>
         public override void RefreshChildren(bool bRecursive)
         {
+            ushort terminalNo = 0;
             foreach (PDOWrapper pdo in m_Children)
             {
                 if (bRecursive)
                 {
+                    pdo.m_NextTerminalNo = terminalNo;
                     pdo.RefleshChildren();
+                    terminalNo = pdo.m_NextTerminalNo;
                 }
             }
             // Sorting is required because TakeOver locates PDOs with BinarySearch, which depends

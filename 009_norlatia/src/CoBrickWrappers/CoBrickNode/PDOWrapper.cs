@@ -460,7 +460,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
 
         public virtual void RefleshChildren()
         {
-            ushort termID = 0;
+            ushort termID = m_NextTerminalNo;
             ushort mappedObjId = 0;
             foreach (MappedObjectWrapper mappedObj in m_MappedObjects)
             {
@@ -484,7 +484,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
                 {
                     // CreateTerminals returns the next free number, keeping terminal numbers
                     // contiguous across all mapped objects.
-                    termID = mappedObj.CreateTerminals(termID);
+                    termID += mappedObj.CreateTerminals(termID);
                     m_Children.AddRange(mappedObj.p_Children);
                 }
                 else
@@ -497,6 +497,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
                     }
                 }
             }
+            m_NextTerminalNo = termID;
         }
         public override ushort GetTotalSizeInLGIOInf()
         {

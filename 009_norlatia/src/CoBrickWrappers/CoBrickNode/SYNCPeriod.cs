@@ -9,7 +9,7 @@ using Ixxat.BrickInterop.CanOpen;
 using norlatia.CoBrickWrappers.Misc;
 using norlatia.Misc;
 
-using norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.MasterSettingGUI.NMTSettingPanel;
+using static norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.MasterSettingGUI.NMTSettingPanel;
 
 namespace norlatia.CoBrickWrappers.CoBrickNode
 {

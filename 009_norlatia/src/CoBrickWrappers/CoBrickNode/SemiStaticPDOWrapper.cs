@@ -243,7 +243,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
         {
             // Terminal numbers run on across all enabled entries in slot order. For example,
             // entries with 2 and 3 terminals get numbers 0–1 and 2–4.
-            UInt16 lTerminalNo = 0;
+            UInt16 lTerminalNo = m_NextTerminalNo;
             for (int i = 0; i < m_MappedObjects.Count; ++i)
             {
                 StaticMappingObjectWrapper mmo = m_MappedObjects[i] as StaticMappingObjectWrapper;
@@ -262,7 +262,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
                     }
                     if (mmo.p_Children.Count == 0)
                     {
-                        lTerminalNo = mmo.CreateTerminals(lTerminalNo);
+                        lTerminalNo += mmo.CreateTerminals(lTerminalNo);
                         m_Children.AddRange(mmo.p_Children);
                     }
                     else
@@ -284,7 +284,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
                     mmo.p_Children.Clear();
                 }
             }
-
+            m_NextTerminalNo = lTerminalNo;
         }
 
         public override CoBrickWrapperNode Clone(CoBrickWrapperNode pParent)

@@ -22,9 +22,9 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.MasterSettingGUI
 		private ProjectWrapper m_Project = null;
 		private NodeWrapper m_Owner = null;
 
-		private ProjectInfoCommPar m_CommPar = null;
+		private ProjectInfoCommPar m_CommPar;
 		
-		private DeviceInfoHeartbeat254 m_HeartbeatInfo = null;
+		private DeviceInfoHeartbeat254 m_HeartbeatInfo;
 		private System.Windows.Forms.TextBox m_ProdHeartBeatTime;
 		private System.Windows.Forms.DataGridView m_ErrCtrlTbl;
 		private System.Windows.Forms.DataGridViewTextBoxColumn nodeIDDataGridViewTextBoxColumn;

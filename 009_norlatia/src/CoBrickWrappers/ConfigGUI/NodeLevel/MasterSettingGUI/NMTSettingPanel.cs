@@ -178,7 +178,7 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.MasterSettingGUI
                 m_TreatIndividual.Enabled = false;
             }
             // inhibit time
-            CANObjectWrapper objInhibit = m_Project.p_Master.GetCANObject(0x1022, 0);
+            CANObjectWrapper objInhibit = m_Project.p_Master.GetCANObject(Defines.NMT_INHIBIT_INDEX, 0);
             if (objInhibit.IsValid)
             {
                 m_NMTInhibitTime.Enabled = true;
@@ -560,7 +560,7 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.MasterSettingGUI
 
         private bool ChangeNMTInhibit()
         {
-            CANObjectWrapper obj = m_Project.p_Master.GetCANObject(0x1022, 0);
+            CANObjectWrapper obj = m_Project.p_Master.GetCANObject(Defines.NMT_INHIBIT_INDEX, 0);
             if (obj.IsValid)
             {
                 uint old = (uint)obj.p_ObjValui;

@@ -7,7 +7,6 @@ using System.Data;
 using System.Runtime.InteropServices;
 
 using norlatia.CoBrickWrappers.CoBrickNode;
-using norlatia.CoBrickWrappers.Communication;
 using norlatia.CoBrickWrappers.Misc;
 
 using BrickIOP = Ixxat.BrickInterop;

@@ -1,4 +1,4 @@
-using System;
+using norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.MasterSettingGUI; using System;
 
 namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.NodeSettingGUI
 {

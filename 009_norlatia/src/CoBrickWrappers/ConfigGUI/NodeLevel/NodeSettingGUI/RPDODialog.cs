@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Data;
 using System.Windows.Forms;
 using norlatia.Misc;
 using Ixxat.BrickInterop.CanOpen;
@@ -94,8 +93,8 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.NodeSettingGUI
 			this.m_TT0 = new System.Windows.Forms.RadioButton();
 			this.m_OK = new System.Windows.Forms.Button();
 			this.m_Cancel = new System.Windows.Forms.Button();
-			this.m_SyncCycle = new norlatia.CoBrickWrappers.Misc.NumericEx();
-			this.m_EventTimer = new norlatia.CoBrickWrappers.Misc.NumericEx();
+			this.m_SyncCycle = new norlatia.CoBrickWrappers.ConfigGUI.NumericEx();
+			this.m_EventTimer = new norlatia.CoBrickWrappers.ConfigGUI.NumericEx();
 			System.Windows.Forms.GroupBox m_GrpBox;
 			System.Windows.Forms.Label label2;
 			System.Windows.Forms.Label label1;

@@ -8,6 +8,8 @@
 //   model=N  load=FILE  press=BUTTON[,DIALOG-CLICK|BOX=VALUE...]  bind=PATH,bit|word[,in|out][,ARRAY]
 //   set=NAME,VALUE (a setup-page control by its Name: a box's text or a list's item)
 //   key=KEYS  setup  cancel  check  change-model=N  logic=bitN:0|1 / logic=dwordN:V  about  save=FILE  --auto
+// Dialog clicks, in order through nested dialogs: a control's text or Name ("Group/Text"), a tab
+// page, a grid cell "Column/Value" ("dbl:" to double-click), a tree node "Parent/Text", NAME=VALUE.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -507,6 +509,8 @@ namespace Host
 				}
 				busy = true;
 				answered.Add(dialog);
+				Application.DoEvents();   // let it finish showing (bound grids fill their rows)
+				dialog.DialogResult = DialogResult.None;   // Mono's file dialogs are shown again with the last result
 				while (clicks.Count > 0 && dialog.Visible && dialog.DialogResult == DialogResult.None)
 				{
 					string click = clicks.Dequeue();
@@ -599,7 +603,10 @@ namespace Host
 			if (box is NumericUpDown)
 				((NumericUpDown)box).Value = decimal.Parse(value, CultureInfo.InvariantCulture);
 			else if (box is ComboBox && ((ComboBox)box).FindStringExact(value) >= 0)
+			{
 				((ComboBox)box).SelectedIndex = ((ComboBox)box).FindStringExact(value);
+				typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+			}
 			else
 				box.Text = value;
 			// as leaving the box

@@ -948,7 +948,7 @@ namespace norlatia.CoBrickWrappers.Misc
                 // Index 0x1006 is never written to the node's own object. It is routed through the
                 // project's sync-period handler. This assumes p_Parent is a ProjectWrapper.
                 var ownerProj = m_OwnerNode.p_Parent as ProjectWrapper;
-                ownerProj.p_SyncPeriod.SetSlaveSyncPeriod(m_OwnerNode, (uint) Parse(val));
+                ownerProj.p_SyncPeriod.SetSlaveSyncPeriod(m_OwnerNode, (uint) (Parse(val) / 1000));
                 return;
             }
 

@@ -193,6 +193,11 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.MasterSettingGUI
 			{
 				MessageBox.Show(this, ErrorTranslator.Translate(ce), StringTbl.MSG_BOX_CAP_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
+			catch (ApplicationException ae)
+			{
+				// the SYNC period (0x1006) is refused with a message for the user
+				MessageBox.Show(this, ae.Message, StringTbl.MSG_BOX_CAP_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			UpdateRow(m_List.CurrentRow);
 			UpdateEditor();
 		}
@@ -349,6 +354,8 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.MasterSettingGUI
 			this.Controls.Add(this.m_Status);
 			this.Name = "ObjectListPanel";
 			resources.ApplyResources(this, "$this");
+			// fills its tab page in both dialogs
+			this.Dock = System.Windows.Forms.DockStyle.Fill;
 			((System.ComponentModel.ISupportInitialize)(this.m_List)).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();

@@ -26,6 +26,8 @@ namespace norlatia.Exceptions
             flw.AutoFlush = true;
             flw.BaseFileName = "NORLATIA";
             flw.LogFileCreationSchedule = Microsoft.VisualBasic.Logging.LogFileCreationScheduleOption.Daily;
+            // The writer does not create a missing custom folder everywhere (Mono), so it is made here.
+            System.IO.Directory.CreateDirectory(NORLATIAConfig.p_LogFolder);
             flw.CustomLocation = NORLATIAConfig.p_LogFolder;
             flw.Location = Microsoft.VisualBasic.Logging.LogFileLocation.Custom;
             // Callstack adds a stack trace to every entry.

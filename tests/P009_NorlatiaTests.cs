@@ -76,7 +76,6 @@ namespace Tests
 				ProjectWrapper project = Field<ProjectWrapper>(host, "m_CANopenProject");
 				project.AddNode(Slave);
 				project.AddNode(Slave).p_AliasName = "Pump";
-				project.p_Baudrate = Baudrates.GetBaudrateOfValue(250);
 				Apply(host, project);
 				saved = Lines(host);
 				Assert.Null(host.Bind(saved.Last().Split(' ').Last(), eIoVarType.WORD, eIoInOutType.OUT, 0));
@@ -86,7 +85,6 @@ namespace Tests
 			{
 				host.Load(file);
 				Assert.Equal(saved, Lines(host));
-				Assert.Equal(250, Field<ProjectWrapper>(host, "m_CANopenProject").p_Baudrate.Value);
 				IONodeData bound = host.Find(saved.Last().Split(' ').Last()).Data;
 				Assert.Equal(new[] { 1, 1, 0 }, new[] { bound.VarID, bound.DevOffset, bound.BitNo });
 			});

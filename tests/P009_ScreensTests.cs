@@ -101,9 +101,11 @@ namespace Tests
 			With(host =>
 			{
 				host.Load(file);
-				// a new row enables Delete; node 1 holds a variable: No keeps it, Yes deletes it
-				host.Press(Net, "m_Add", Id + "/1", "m_Delete", "No", "m_Delete", "Yes", Id + "/3", "m_Delete", "m_OK");
+				// the loaded nodes can be deleted and set; node 1 holds a variable: No keeps it, Yes deletes it
+				host.Press(Net, Id + "/1", "m_Delete", "No", "m_Delete", "Yes", Id + "/2", "m_NodeSetting", "m_ErrorConfig", "m_NGBtn",
+					"m_GuardTime=100", "m_OK", "m_OK");
 				Assert.Contains("Nodes=2,127", Dcf(host));
+				Assert.Contains("[Node2]\nCatalogKey=PFHTB_001E\nMandatory=0\n100Csub0=0x0064", Dcf(host));
 				Assert.DoesNotContain("@ID:1", Tree(host));
 			});
 		}
@@ -111,6 +113,7 @@ namespace Tests
 		[Fact]
 		public void MasterDialogSetsSyncHeartbeatInhibitBaudRateAndErrorReaction()
 		{
+			string file = Path.Combine(m_Dir, "baud.prj");
 			With(host =>
 			{
 				host.Press(Net, "m_Add", "m_MasterSetting", "m_SYNCPeriod=20", "m_GlobalSYNCChange", "m_GHeartBeat=300", "m_SetHeartBeat", "OK",
@@ -121,6 +124,14 @@ namespace Tests
 				Assert.Contains("1006sub0=0x00004E20", dcf);
 				Assert.Contains("102Asub0=0x0032", dcf);
 				Assert.Contains("1F80sub0=0x00000017", dcf);
+				host.Save(file);
+			});
+			// the baud rate outlives save, load and the next OK
+			With(host =>
+			{
+				host.Load(file);
+				host.Press(Net, "m_OK");
+				Assert.Contains("Baudrate=250\n", Dcf(host));
 			});
 		}
 

@@ -482,8 +482,8 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
                 //We create terminals for it, other wise, simply change the id of terminals. 
                 if (mappedObj.p_Children.Count == 0)
                 {
-                    // CreateTerminals returns the next free number, keeping terminal numbers
-                    // contiguous across all mapped objects.
+                    // CreateTerminals returns how many terminals it created; adding that keeps the
+                    // terminal numbers contiguous across all mapped objects.
                     termID += mappedObj.CreateTerminals(termID);
                     m_Children.AddRange(mappedObj.p_Children);
                 }

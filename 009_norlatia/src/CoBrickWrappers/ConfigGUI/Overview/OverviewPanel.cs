@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
 using BradeVel.IODriver.Library;
 using norlatia.CoBrickWrappers.CatalogEditor;
@@ -122,6 +123,16 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.Overview
                     dlg.p_LGIOCFG = m_LGIOCFG;
                     dlg.RootNode = m_RootNode;
                     dlg.Manager = m_Manager;
+                    // Under Mono the slave grid binds its rows only when the dialog shows and raises no
+                    // RowsAdded for them: it is raised here for the last row, so that row is current and
+                    // Delete and Node settings follow it, as the panel's handler does for each row added.
+                    dlg.Shown += delegate
+                    {
+                        DataGridView grid = (DataGridView)dlg.Controls.Find("m_SlaveGrid", true)[0];
+                        if (grid.Rows.Count > 0)
+                            typeof(DataGridView).GetMethod("OnRowsAdded", BindingFlags.NonPublic | BindingFlags.Instance)
+                                .Invoke(grid, new object[] { new DataGridViewRowsAddedEventArgs(grid.Rows.Count - 1, 1) });
+                    };
                     dlg.Initialize();
                 }
                 catch (Exception ex)
@@ -148,9 +159,11 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.Overview
                 if (result == DialogResult.OK)
                 {
                     m_Project.Confirm();
-                    // The root stays bound to the project; the host asks the driver for the
-                    // children again (GetChildrenCount, CreateNodeData, SetDefaultToNode).
+                    // The root is bound to the project anew, which brings its own data (baud rate,
+                    // master ID) up to date; the host asks the driver for the children again
+                    // (GetChildrenCount, CreateNodeData, SetDefaultToNode).
                     IODNodeBase root = m_Project.p_IODNodeData as IODNodeBase;
+                    root.InitByConfigToolNode(m_Project);
                     m_Manager.NeedToUpdateNode(root.ID, 0, new IONodeData[] { root }, root, true, false);
                 }
                 else

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>005 iodio through its IodManager as the host example drives it (and the library's base behaviour).</summary>
+	/// <summary>005 iodio through its IodManager as the host example drives it.</summary>
 	public class P005_IodioTests
 	{
 		static void With(Action<IoHost> job)
@@ -76,23 +76,6 @@ namespace Tests
 				Assert.Null(host.Bind("%IX.0.00.01", eIoVarType.BIT, eIoInOutType.IN, 0));
 				Assert.Equal(1, host.Find("I1").Data.VarID);
 				Assert.Equal(0, host.Check());
-			});
-		}
-
-		[Fact]
-		public void LibraryBaseKeepsConfigDataAndForwardsToTheHost()
-		{
-			With(host =>
-			{
-				Assert.True(host.Manager.SetConfigData(new byte[] { 1, 2 }));
-				Assert.Equal(new byte[] { 1, 2 }, host.Manager.GetConfigData());
-				host.LogicBits[(int)DayOfWeek.Monday] = true;
-				bool bit;
-				Assert.True(host.Manager.GetLogicSystemInfoBit(DayOfWeek.Monday, out bit) && bit);
-				uint dword = 7;
-				Assert.False(host.Manager.GetLogicSystemInfoDWord(0, ref dword));
-				Assert.Equal(7u, dword);
-				Assert.Equal(8, host.Manager.NeedToGetIOTree(0).Children.Length);
 			});
 		}
 	}

@@ -5,7 +5,7 @@
 // NewGUI answers. OK saves every page (UpdateData(true)); a page answering non-zero keeps the
 // dialog open. After OK it prints every property set, preset or touched by a page, and every
 // summary, as key=value lines; Cancel prints nothing. --auto presses OK once the window shows and
-// closes any message box a page opens (its text goes to stderr).
+// closes any message box a page opens (its title, text and buttons go to stderr).
 // address=<model>,<address> arguments are the addresses in use that a page asking for them
 // (NeedObtainAddressName) is handed, as node "PLC1"; after OK they are printed back as address= lines.
 // extdir=<dir> keeps the project's ext-file data (tag or variable files) between runs: <dir>/<model>.bin.
@@ -211,7 +211,9 @@ namespace Host
 			{
 				foreach(Form f in Application.OpenForms.Cast<Form>().Where(f=>f!=form).ToArray())
 				{
-					Console.Error.WriteLine("message: "+f.Text+" "+string.Join(" ",f.Controls.Cast<Control>().Select(c=>c.Text)));
+					// Mono's message box draws its text itself: it is read from the box's own field
+					FieldInfo text=f.GetType().GetField("msgbox_text",BindingFlags.NonPublic|BindingFlags.Instance);
+					Console.Error.WriteLine("message: "+f.Text+" "+(text==null?"":text.GetValue(f)+" ")+string.Join(" ",f.Controls.Cast<Control>().Select(c=>c.Text)));
 					f.Close();
 				}
 			};

@@ -435,6 +435,16 @@ namespace Host
 			tabs.SelectedTab = m_SetupTab;
 			Changed();
 			Manager.ShowDriverSetup(m_SetupTab, Tree);
+			// the window grows so that the setup page and what it holds show whole
+			int right = 0, bottom = 0;
+			foreach (Control page in m_SetupTab.Controls)
+				foreach (Control c in page.Controls.Cast<Control>().Concat(new[] { page }))
+				{
+					right = Math.Max(right, c == page ? c.Right : page.Left + c.Right);
+					bottom = Math.Max(bottom, c == page ? c.Bottom : page.Top + c.Bottom);
+				}
+			m_Window.Width += Math.Max(0, right - m_SetupTab.ClientSize.Width);
+			m_Window.Height += Math.Max(0, bottom - m_SetupTab.ClientSize.Height);
 			Manager.Reload(Tree.Data.ID);
 			Application.DoEvents();
 			return m_Window;
@@ -449,7 +459,8 @@ namespace Host
 		public void Press(string button, params string[] dialogClicks)
 		{
 			ShowWindow();
-			Control target = FindControl(m_SetupTab, button);
+			// a label or group with the same text is passed over
+			Control target = FindControl(m_SetupTab, button, c => c is RadioButton || c is CheckBox || c is ComboBox || c is IButtonControl);
 			if (target == null)
 			{
 				Report("no button " + button);
@@ -476,7 +487,12 @@ namespace Host
 			if (c == null)
 				Report("no control " + name);
 			else
+			{
 				c.Text = value;
+				// a list box keeps its selection when no item has the text
+				if (c is ComboBox && c.Text != value)
+					Report("no item " + value + " in " + name);
+			}
 			Application.DoEvents();
 		}
 
@@ -635,14 +651,14 @@ namespace Host
 			}
 		}
 
-		static Control FindControl(Control root, string path)
+		static Control FindControl(Control root, string path, Func<Control, bool> accept = null)
 		{
 			string[] parts = path.Split('/');
 			foreach (Control c in root.Controls)
 			{
-				if (Text(c) == parts[parts.Length - 1] && (parts.Length == 1 || Text(c.Parent) == parts[0]))
+				if (Text(c) == parts[parts.Length - 1] && (parts.Length == 1 || Text(c.Parent) == parts[0]) && (accept == null || accept(c)))
 					return c;
-				Control found = FindControl(c, path);
+				Control found = FindControl(c, path, accept);
 				if (found != null)
 					return found;
 			}

@@ -3,9 +3,11 @@
 // It loads <part>/bin/Debug/<AssemblyName>.dll and drives the part: a communication driver
 // (a DriverProperty subclass) through CommHost, an I/O driver (an IodManager) through IoHost.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 
 namespace Host
 {
@@ -36,11 +38,19 @@ namespace Host
 			Assembly asm=Assembly.LoadFrom(Path.Combine(bin,Path.GetFileNameWithoutExtension(proj)+".dll"));
 			string[] rest=args.Skip(1).ToArray();
 			Type io=Types(asm).FirstOrDefault(t=>t.Name=="IodManager"&&Derives(t,"BradeVel.IODriver.Library.IodManagerBase"));
-			if(io!=null)
+			// A form a part shows and never disposes (008's variable-file editor) would be finalized
+			// only at exit, after GDI+ has shut down, and its Dispose would kill the process: every
+			// form seen open is disposed before the host returns.
+			HashSet<Form> forms=new HashSet<Form>();
+			using(Timer watch=new Timer{Interval=100})
 			{
-				return IoHost.Run(asm,io,rest);
+				watch.Tick+=(s,e)=>forms.UnionWith(Application.OpenForms.Cast<Form>());
+				watch.Start();
+				int rc=io!=null?IoHost.Run(asm,io,rest):CommHost.Run(asm,rest);
+				foreach(Form f in forms)
+					f.Dispose();
+				return rc;
 			}
-			return CommHost.Run(asm,rest);
 		}
 
 		/// <summary>

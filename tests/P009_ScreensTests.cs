@@ -85,6 +85,16 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DeleteRemovesTheNodeJustAdded()
+		{
+			With(host =>
+			{
+				host.Press(Net, "m_Add", "m_Add", "m_Add", "m_Delete", "m_OK");
+				Assert.Contains("Nodes=1,2,127", Dcf(host));
+			});
+		}
+
+		[Fact]
 		public void CancelRestoresTheNetworkAndDeleteAsksWhenVariablesAreBound()
 		{
 			string file = Path.Combine(m_Dir, "net.prj");

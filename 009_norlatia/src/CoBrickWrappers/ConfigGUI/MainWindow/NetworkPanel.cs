@@ -106,6 +106,12 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.MainWindow
             // the Detached check in TableDataChanged keep the panel's own writes from being
             // treated as user edits.
             m_CurrentTable.ColumnChanged += new DataColumnChangeEventHandler(TableDataChanged);
+            // Mono binds the grid's rows without raising RowsAdded, also when the dialog shows and
+            // the grid binds again. The binding position follows each row added, the grid makes the
+            // row at that position current, and Delete and Node settings follow the current row.
+            BindingSource slaves = (BindingSource)m_SlaveGrid.DataSource;
+            slaves.ListChanged += delegate(object o, ListChangedEventArgs e) { if (e.ListChangedType == ListChangedType.ItemAdded) slaves.Position = e.NewIndex; };
+            m_SlaveGrid.CurrentCellChanged += delegate { m_Delete.Enabled = null != m_SlaveGrid.CurrentRow; m_NodeSetting.Enabled = m_AllLoaded && m_Delete.Enabled; };
             
         }
 

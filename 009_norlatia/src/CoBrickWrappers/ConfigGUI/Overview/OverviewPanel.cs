@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using BradeVel.IODriver.Library;
 using norlatia.CoBrickWrappers.CatalogEditor;
@@ -123,16 +122,6 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.Overview
                     dlg.p_LGIOCFG = m_LGIOCFG;
                     dlg.RootNode = m_RootNode;
                     dlg.Manager = m_Manager;
-                    // Under Mono the slave grid binds its rows only when the dialog shows and raises no
-                    // RowsAdded for them: it is raised here for the last row, so that row is current and
-                    // Delete and Node settings follow it, as the panel's handler does for each row added.
-                    dlg.Shown += delegate
-                    {
-                        DataGridView grid = (DataGridView)dlg.Controls.Find("m_SlaveGrid", true)[0];
-                        if (grid.Rows.Count > 0)
-                            typeof(DataGridView).GetMethod("OnRowsAdded", BindingFlags.NonPublic | BindingFlags.Instance)
-                                .Invoke(grid, new object[] { new DataGridViewRowsAddedEventArgs(grid.Rows.Count - 1, 1) });
-                    };
                     dlg.Initialize();
                 }
                 catch (Exception ex)

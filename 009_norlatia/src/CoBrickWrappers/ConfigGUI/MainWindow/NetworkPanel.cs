@@ -106,12 +106,24 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.MainWindow
             // the Detached check in TableDataChanged keep the panel's own writes from being
             // treated as user edits.
             m_CurrentTable.ColumnChanged += new DataColumnChangeEventHandler(TableDataChanged);
-            // Mono binds the grid's rows without raising RowsAdded, also when the dialog shows and
-            // the grid binds again. The binding position follows each row added, the grid makes the
-            // row at that position current, and Delete and Node settings follow the current row.
+            // Mono binds the grid's rows without raising RowsAdded: a row added to the bound table,
+            // and the rows bound again when the dialog shows, are passed to that handler here. The
+            // binding position follows each row added, because Mono makes the row at that position
+            // current whenever it binds again.
             BindingSource slaves = (BindingSource)m_SlaveGrid.DataSource;
-            slaves.ListChanged += delegate(object o, ListChangedEventArgs e) { if (e.ListChangedType == ListChangedType.ItemAdded) slaves.Position = e.NewIndex; };
-            m_SlaveGrid.CurrentCellChanged += delegate { m_Delete.Enabled = null != m_SlaveGrid.CurrentRow; m_NodeSetting.Enabled = m_AllLoaded && m_Delete.Enabled; };
+            slaves.ListChanged += delegate(object o, ListChangedEventArgs e)
+            {
+                if (e.ListChangedType != ListChangedType.ItemAdded)
+                    return;
+                slaves.Position = e.NewIndex;
+                if (e.NewIndex < m_SlaveGrid.Rows.Count)
+                    m_SlaveGrid_RowsAdded(m_SlaveGrid, new DataGridViewRowsAddedEventArgs(e.NewIndex, 1));
+            };
+            m_SlaveGrid.DataBindingComplete += delegate(object o, DataGridViewBindingCompleteEventArgs e)
+            {
+                if (e.ListChangedType == ListChangedType.Reset && m_SlaveGrid.Rows.Count > 0)
+                    m_SlaveGrid_RowsAdded(m_SlaveGrid, new DataGridViewRowsAddedEventArgs(m_SlaveGrid.Rows.Count - 1, 1));
+            };
             
         }
 

@@ -417,7 +417,7 @@ namespace Host
 		{
 			if (m_Window != null)
 				return m_Window;
-			m_Window = new Form { Text = Manager.GetDriverName(m_Ci), Width = 640, Height = 480 };
+			m_Window = new Form { Text = Manager.GetDriverName(m_Ci), Width = 640, Height = 600 };
 			TabControl tabs = new TabControl { Dock = DockStyle.Fill };
 			TabPage treeTab = new TabPage("I/O");
 			m_TreeView = new TreeView { Dock = DockStyle.Fill, ImageList = new ImageList() };

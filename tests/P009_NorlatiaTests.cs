@@ -17,7 +17,7 @@ namespace Tests
 	{
 		const string Slave = "PFHTB_001E";
 
-		static void With(Action<IoHost> job)
+		internal static void With(Action<IoHost> job)
 		{
 			Assert.True(IodManager._CheckDriver());
 			IoHost host = new IoHost(typeof(IodManager), 0) { Out = TextWriter.Null };

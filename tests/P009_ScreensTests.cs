@@ -7,6 +7,7 @@ using Host;
 using norlatia;
 using norlatia.Misc;
 using Xunit;
+using static Tests.P009_NorlatiaTests;
 
 namespace Tests
 {
@@ -18,21 +19,6 @@ namespace Tests
 	{
 		const string Net = "Network configuration...", Catalog = "Device catalog...";
 		const string Id = "nodeIDDataGridViewTextBoxColumn", Node = "dbl:CatalogKey/PFHTB_001E";
-
-		static void With(Action<IoHost> job)
-		{
-			Assert.True(IodManager._CheckDriver());
-			IoHost host = new IoHost(typeof(IodManager), 0) { Out = TextWriter.Null };
-			try
-			{
-				host.NewTree();
-				job(host);
-			}
-			finally
-			{
-				host.Close();
-			}
-		}
 
 		/// <summary>the DCF the driver saves with the project (inside its config data)</summary>
 		static string Dcf(IoHost host)

@@ -82,11 +82,14 @@ namespace Tests
 				Add(host, "FN-X16TS", "14");
 				Add(host, "FN-AD04AH", "60");
 				Add(host, "FN-Y08RL", "64");
+				Add(host, "FN-XY32SC", "30");
+				Add(host, "FN-X16TS", "33");
 				StringWriter report = new StringWriter();
 				host.Out = report;
-				Assert.Equal(2, host.Check());
+				Assert.Equal(3, host.Check());
 				Assert.Equal(new[] { "Slot 12: FN-XY32SK: error 6: The slot numbers of this unit overlap those of another unit.",
-					"Slot 64: FN-Y08RL: error 7: The slot numbers of this unit go past slot 63." },
+					"Slot 64: FN-Y08RL: error 7: The slot numbers of this unit go past slot 63.",
+					"Slot 30: FN-XY32SC: error 6: The slot numbers of this unit overlap those of another unit." },
 					report.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
 			});
 		}

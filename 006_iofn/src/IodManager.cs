@@ -261,6 +261,7 @@ namespace iofn
 			new stUnit(TYPE_XY16SK,	NAME_XY16SK,	XY16SK_COUNT,	3,	true,	1),
 			new stUnit(TYPE_XY16SC,	NAME_XY16SC,	XY16SC_COUNT,	3,	true,	1),
 			new stUnit(TYPE_XY32SK,	NAME_XY32SK,	XY32SK_COUNT,	3,	true,	4),
+			new stUnit(TYPE_XY32SC,	NAME_XY32SC,	XY32SC_COUNT,	3,	true,	4),
 			new stUnit(TYPE_AD02AH,	NAME_AD02AH,	AD02AH_COUNT,	4,	true,	1),
 			new stUnit(TYPE_AD04AH,	NAME_AD04AH,	AD04AH_COUNT,	4,	true,	4),
 			new stUnit(TYPE_DA02AH,	NAME_DA02AH,	DA02AH_COUNT,	4,	true,	1),

@@ -849,6 +849,7 @@ namespace BradeVel.Drivers.PRIVATO
 							// stored number must therefore be written after this.
 							ComboDeviceType.Text = strDevice;
 
+							udCPUNo.Minimum = Math.Min(udCPUNo.Minimum, usCpuNo);
 							udCPUNo.Value = usCpuNo;
 							udCPUNo.Text = usCpuNo.ToString();
 							
@@ -857,7 +858,7 @@ namespace BradeVel.Drivers.PRIVATO
 								ControlShow("lbCPUNo" , false);
 								ControlShow("lbSXNo" , true);
 								
-								udCPUNo.Minimum = 1;
+								udCPUNo.Minimum = Math.Min(1m, usCpuNo);
 								udCPUNo.Maximum = 238;
 
 								if(usCpuNo != 0)
@@ -932,8 +933,8 @@ namespace BradeVel.Drivers.PRIVATO
 
 			// The typed text may not yet be committed to Value, so the text itself is
 			// range-checked.
-			uint usIndex = uint.Parse(udCPUNo.Text);
-			if(usIndex < udCPUNo.Minimum || usIndex > udCPUNo.Maximum)
+			uint usIndex;
+			if(!uint.TryParse(udCPUNo.Text, out usIndex) || usIndex < udCPUNo.Minimum || usIndex > udCPUNo.Maximum)
 			{
 				udCPUNo.Select();
 				udCPUNo.Focus();

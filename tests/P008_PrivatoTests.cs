@@ -147,6 +147,13 @@ namespace Tests
 				Assert.True(var.Initialize(ext, 1));
 				Assert.Equal(new[] { 0, 0, 10 }, new[] { var.m_VAREntryCount, var.m_WorkSheetCount, (int)var.m_DataTypeCount });
 				Assert.Contains("VarData1", dp.GetPropertySummary(id, "[node,summary]").ToString());
+				// a project whose ext file is read-only still stores the node's own settings
+				api["@bool@editextfile"] = "False";
+				var page = (DriverControl)dp.NewGUI(id, "guimachinesio");
+				Assert.Equal(0u, page.UpdateData(false));
+				((CheckBox)Ctl(page, "cbVariableData")).Checked = false;
+				Assert.Equal(0u, page.UpdateData(true));
+				Assert.Equal((short)0, dp[id, "[node],model"]);
 			});
 		}
 

@@ -252,9 +252,14 @@ namespace BradeVel.Drivers.PRIVATO
 		public override uint DoDataExchange(bool bSave)
 		{
 			if (bSave){		// 画面からファイルへ
-				// When the EXT file is not editable, saving is skipped entirely.
+				// When the EXT file is not editable, only the settings are stored; the EXT file is not written.
 				if(!m_bEnableEdit)
 				{
+					if( DDX_VARFileList(bSave) != 0 )
+					{
+						return uint.MaxValue;
+					}
+					DDX_Text( bSave, this.cbVARFile, string.Format("[node],{0}", "VARFile") );
 					return 0;
 				}
 

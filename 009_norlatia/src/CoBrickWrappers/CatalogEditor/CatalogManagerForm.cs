@@ -537,7 +537,7 @@ namespace norlatia.CoBrickWrappers.CatalogEditor
 				Cursor.Current = Cursors.WaitCursor;
 
 				List<String> lForbiddenKeys = new List<String>();
-				if (m_ForbiddenKeys != null && m_ForbiddenKeys.Length > 1)
+				if (m_ForbiddenKeys != null && m_ForbiddenKeys.Length > 0)
 				{
 					lForbiddenKeys.AddRange(m_ForbiddenKeys);
 					lForbiddenKeys.Sort(StringComparer.OrdinalIgnoreCase);
@@ -863,6 +863,7 @@ namespace norlatia.CoBrickWrappers.CatalogEditor
 
 					m_Devices.Remove(lOriKey);
 					m_Devices.Add(lNewKey);
+					m_Devices.Sort(StringComparer.OrdinalIgnoreCase);
 
 					lServer.Save(m_CataKind, true);
 

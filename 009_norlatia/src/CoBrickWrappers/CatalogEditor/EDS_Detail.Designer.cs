@@ -210,7 +210,7 @@ namespace norlatia.CoBrickWrappers.CatalogEditor
 			}
 			public override int GetHashCode()
 			{
-				return m_DeviceInfo.bstrDeviceCatalogKey.GetHashCode();
+				return StringComparer.OrdinalIgnoreCase.GetHashCode(m_DeviceInfo.bstrDeviceCatalogKey);
 			}
 			public override bool Equals(object obj)
 			{

@@ -426,16 +426,17 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
                     //First attemp to set the value to zero
                     try
                     {
-                        sync.dwSyncPeriod = 0;
-                        this.p_SyncPeriod = sync;
+                        DeviceInfoSyncCAN zeroSync = sync;
+                        zeroSync.dwSyncPeriod = 0;
+                        this.p_SyncPeriod = zeroSync;
                         // Setting 0 succeeded, so the master-period check below is not needed.
                         return;
                     }
                     catch (Exception) {}
 
-                    // The value is still the original here, because the failed setter call left
-                    // the local struct already set to 0 and it is compared unchanged. This branch
-                    // only applies when the original is below the master period.
+                    // The value is still the original here, because only a copy of the local
+                    // struct was set to 0. This branch only applies when the original is below
+                    // the master period.
                     if (sync.dwSyncPeriod < masterSyncCycle)
                     {
                         //Failed to set the value to zero

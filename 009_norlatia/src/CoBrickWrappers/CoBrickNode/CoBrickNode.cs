@@ -626,7 +626,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
 
                 //PDO enabled
                 //new logic to support virtual sub device, where might have nodes without children
-                if (pdoNode.Children.Length != 0)
+                if (pdoNode.Children != null && pdoNode.Children.Length != 0)
                 {
                     //Explore all the terminals
                     pdo.m_NextTerminalNo = terminalNo;

@@ -136,7 +136,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
                 m_Children.Add(pdo);
 
                 // During adding the child node to the branch of the CAN bus structure:
-                if (childIt.Children.Length > 0) // Add terminals... 
+                if (childIt.Children != null && childIt.Children.Length > 0) // Add terminals... 
                 {
                     pdo.m_NextTerminalNo = ulTerminalNoInNode;
                     pdo.ReloadChildren(childIt, pErrorInfos);

@@ -157,9 +157,8 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
 					objIndex.dwMainIndex	= (ushort)(0x1f84 + idx);
 					if(m_CheckIdentity[idx])
 					{
-						// The EDS default is written rather than m_CurrentIdentity, so values
-						// edited or uploaded for entries 1 to 3 are not sent.
-						pMaster.p_ComObj.SetObjectValui(objIndex, (uint)m_DefaultIdentity[idx]);
+						// The current value, as edited or uploaded, is written for entries 1 to 3.
+						pMaster.p_ComObj.SetObjectValui(objIndex, (uint)m_CurrentIdentity[idx]);
 					}
 					else
 					{

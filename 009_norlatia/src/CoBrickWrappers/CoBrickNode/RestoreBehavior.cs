@@ -58,9 +58,10 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
 
         public RestoreBehavior Clone(NodeWrapper pNode)
         {
-            // A shallow copy: the clone shares m_SubIndices and m_Owner with the original, and
-            // pNode is not used.
+            // The clone belongs to pNode and gets its own copy of the sub-index list.
             RestoreBehavior newObj = MemberwiseClone() as RestoreBehavior;
+            newObj.m_Owner = pNode;
+            newObj.m_SubIndices = new ArrayList(m_SubIndices);
 
             return newObj;
         }

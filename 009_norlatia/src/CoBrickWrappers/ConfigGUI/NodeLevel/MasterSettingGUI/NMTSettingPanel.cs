@@ -429,9 +429,11 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.MasterSettingGUI
                         StringTbl.MSG_BOX_CAP_ERROR,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                     RadioButton b = sender as RadioButton;
-                    // Toggling Checked back raises CheckedChanged again, and because m_Updating is
-                    // false this handler runs once more for the reverted state.
+                    // Toggling Checked back raises CheckedChanged again. m_Updating fences the
+                    // revert so that this handler does not write the reverted state again.
+                    m_Updating = true;
                     b.Checked = !b.Checked;
+                    m_Updating = false;
                 }
             }
         }

@@ -139,6 +139,7 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.NodeSettingGUI
 				if ( m_Owner.p_HasNodeGuarding )
 				{
 					m_NGBtn.Checked = m_NodeGuardPanel.Visible = true;
+					m_HBPanel.Visible = false;
 					m_NodeGuardPanel.UpdatePanel();
 				}
 				else

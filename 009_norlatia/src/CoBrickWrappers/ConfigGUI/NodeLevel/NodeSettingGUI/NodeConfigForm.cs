@@ -74,7 +74,12 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.NodeSettingGUI
             // track the last shown panel.
             if (m_PrevPanel == m_ErrorPanel  &&  lCurPanel != m_ErrorPanel)
             {
-                this.m_ErrorPanel.ConfirmChange();
+                if (!this.m_ErrorPanel.ConfirmChange())
+                {
+                    // Stay on the error tab until its settings are accepted.
+                    this.m_PropPages.SelectedTab = this.m_ErrorConfig;
+                    return;
+                }
             }
             this.m_PrevPanel = lCurPanel;
             lCurPanel.UpdatePanel();

@@ -167,16 +167,17 @@ namespace Tests
 		{
 			With(host =>
 			{
-				// TPDO1's mapping entries fixed, its number of entries not; a restore object 0x1011
-				string key = Import(host, "T13S", eds => Regex.Replace(eds, @"(\[1A00sub[12]\][^\[]*?)AccessType=rw", "$1AccessType=ro")
+				// TPDO1's mapping entries fixed, its number of entries not; TPDO0's transmission type fixed; a restore object 0x1011
+				string key = Import(host, "T13S", eds => Regex.Replace(eds, @"(\[(1A00sub[12]|1800sub2)\][^\[]*?)AccessType=rw", "$1AccessType=ro")
 					.Replace("SupportedObjects=17\n", "SupportedObjects=18\n18=0x1011\n") + "\n[1011]\nParameterName=Restore\nObjectType=0x9\nSubNumber=2\n"
 					+ "\n[1011sub0]\nParameterName=Entries\nObjectType=0x7\nDataType=0x0005\nAccessType=ro\nDefaultValue=1\nPDOMapping=0\n"
 					+ "\n[1011sub1]\nParameterName=Restore all\nObjectType=0x7\nDataType=0x0007\nAccessType=rw\nDefaultValue=1\nPDOMapping=0\n");
 				host.Press(Net, key, "m_Add", "m_OK");
-				host.Press(Net, "dbl:CatalogKey/" + key, "TPDO0", "m_NumOfObjects=1", "RPDO0", "m_Setting", "m_TT254", "m_OK",
+				host.Press(Net, "dbl:CatalogKey/" + key, "TPDO0", "m_NumOfObjects=1", "m_Setting", "m_EventTimer=100", "m_OK", "RPDO0", "m_Setting", "m_TT254", "m_OK",
 					"m_Restore=Restore all parameters", "m_OK", "m_OK");
 				string dcf = Dcf(host);
 				Assert.Contains("1400sub2=0xFE\n", dcf);
+				Assert.Contains("1800sub5=0x0064\n", dcf);
 				Assert.Contains("1A00sub0=0x01", dcf);
 				Assert.Contains("1F8Asub1=0x01", dcf);
 				host.Press(Net, "m_Add", Id + "/1", "m_Delete", Id + "/2", "m_Delete", "m_OK");

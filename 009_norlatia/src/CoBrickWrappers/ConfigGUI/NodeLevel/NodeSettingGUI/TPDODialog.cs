@@ -159,6 +159,9 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.NodeSettingGUI
 				{	foreach(RadioButton rb in arButtons)
 					{	rb.Enabled = false;
 					}
+					m_SyncCycle.Enabled = false;
+					m_TransmissionType = (byte)tt;
+					m_TTResult.Text = m_TransmissionType.ToString();
 				}
 				else
 				{

@@ -910,10 +910,12 @@ namespace norlatia.CoBrickWrappers.Misc
                 {
                     string pObj;
                     m_OwnerNode.p_ComObj.GetObjectValue(m_This_COM_Obj, out pObj);
-                    // In decimal mode the device string is parsed and re-rendered. Signed types
-                    // are sign-extended from their bit width, so INTEGER16 0xFFFF shows as "-1".
-                    // In hex mode the string passes through unchanged.
-                    if (IsDecimal)
+                    // In decimal mode the device string of a non-real type is parsed and
+                    // re-rendered. Signed types are sign-extended from their bit width, so
+                    // INTEGER16 0xFFFF shows as "-1". In hex mode, and for REAL32 and REAL64,
+                    // the string passes through unchanged.
+                    if (IsDecimal && (eDATATYPE) m_OBJEDS.dwDataType != eDATATYPE.DT_REAL32 &&
+                        (eDATATYPE) m_OBJEDS.dwDataType != eDATATYPE.DT_REAL64)
                     {
                         if (p_IsSigned)
                         {

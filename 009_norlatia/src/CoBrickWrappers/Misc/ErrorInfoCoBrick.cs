@@ -102,7 +102,7 @@ namespace norlatia.CoBrickWrappers.Misc
                         return ((m_Context.PDOtype.bIsInNotOut) ? STR_RPDO : STR_TPDO);
                     case ErrorContextKind.ePDO:
                         // The PDO number is appended straight after the label, with no separator.
-                        return ((m_Context.PDO.bIsInNotOut) ? STR_TPDO : STR_RPDO) + m_Context.PDO.dwPDOno;
+                        return ((m_Context.PDO.bIsInNotOut) ? STR_RPDO : STR_TPDO) + m_Context.PDO.dwPDOno;
                     case ErrorContextKind.ePDOCOBID:
                         return String.Format(StringTbl.ERR_DLG_COB_ID, (m_Context.PDOCOBID.bIsInNotOut) ? STR_RPDO : STR_TPDO, m_Context.PDOCOBID.dwPDOno, m_Context.PDOCOBID.dwCOBID);
                     case ErrorContextKind.ePDOMapping:

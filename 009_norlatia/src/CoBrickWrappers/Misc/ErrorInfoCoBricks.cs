@@ -118,8 +118,8 @@ namespace norlatia.CoBrickWrappers.Misc
         {
             foreach(ErrorInfoCoBrick e in this)
             {
-                // Only the first entry for this node decides the result. A later entry for the
-                // same node carrying one of the two codes is never checked.
+                // Every entry for this node is checked; any entry carrying one of the two codes
+                // decides the result.
                 if(e.p_NodeID == pNodeID )
                 {
                     //currently only know about the two error code
@@ -130,9 +130,8 @@ namespace norlatia.CoBrickWrappers.Misc
                             return false;
 
                         default:
-                            // An entry for this node with any other code ends the search and
-                            // reports the node as consistent.
-                            return true;
+                            // An entry for this node with any other code does not end the search.
+                            break;
                         }
                 }
             }

@@ -62,6 +62,12 @@ namespace norlatia.IOWindowItems
 		public override void CopyTo(IONodeData pCopyTo)
 		{
 			base.CopyTo(pCopyTo);
+			IODRoot pRoot = pCopyTo as IODRoot;
+			if (pRoot != null)
+			{
+				pRoot.m_DriverInfo = m_DriverInfo;
+				pRoot.m_ID = m_ID;
+			}
 		}
 
 		protected override void SyncToConfigToolNode()

@@ -325,7 +325,8 @@ namespace norlatia.IOWindowItems
             // The terminal number is refreshed before the layout sync, from the same attached
             // node.
             CanTerminal pCano = m_ConfigToolNode as CanTerminal;
-            this.m_TerminalNo = pCano.p_TerminalNoInNode;
+            if (pCano != null)
+                this.m_TerminalNo = pCano.p_TerminalNoInNode;
             SyncLayoutInfoToMappedObject();
             if (m_ConfigToolNode != null)
             {

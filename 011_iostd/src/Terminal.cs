@@ -334,8 +334,8 @@ namespace iostd
             this.m_id = nId;
             this.index = nIndex;
             // I/O offsetと発生点ｵﾌｾｯﾄの格納
-            this.DevOffset = 0;
-            this.BitNo = 0;
+            this.m_devoffset = 0;
+            this.m_bitno = 0;
             // 変数IDの初期化
             this.m_varid = 0xffff;
             // 変数種別を取得

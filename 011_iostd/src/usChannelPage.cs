@@ -560,7 +560,7 @@ namespace iostd {
 			}
 			else if(subs[Sub].nOutType==2)
 			{
-				if(!m_init && cmbOut.Visible)
+				if(!m_init && cmbOut.Visible && cmbOut.SelectedIndex < outs.GetLength(0))
 				{
 					nOut = cmbOut.SelectedIndex;
 				}
@@ -598,8 +598,8 @@ namespace iostd {
 			{
 				cmbOut.DataSource = outs.Clone();
 				cmbOut.DisplayMember = "name";
-				// nOut is 0 unless the output combo was visible on a user change, so a new sub
-				// starts at its first output.
+				// nOut is 0 unless the output combo was visible on a user change and its index
+				// exists in the new sub, otherwise a new sub starts at its first output.
 				cmbOut.SelectedIndex = nOut;
 				cmbOut.Visible=true;
 				chkSam.Visible=false;

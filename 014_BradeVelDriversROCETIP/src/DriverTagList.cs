@@ -50,9 +50,22 @@ namespace BradeVel.Drivers.ROC_ETIP
       {
          get 
          {
-            // Only the getter is overridden, so the value for a key is read here without touching
-            // the creation-order list.
+            // The value for a key is read here without touching the creation-order list.
             return (base[key]);
+         }
+         set
+         {
+            if (ContainsKey(key))
+            {
+               int Pos = m_ArrayList.IndexOf(base[key]);
+               base[key] = value;
+               m_ArrayList[Pos] = value;
+            }
+            else
+            {
+               base[key] = value;
+               m_ArrayList.Add(value);
+            }
          }
       }
 
@@ -121,12 +134,22 @@ namespace BradeVel.Drivers.ROC_ETIP
          if (ContainsKey(oldkey))                  // Verify the old key exists.
          {
             // Save the current position of the old key.
-            int OldKeyPos = m_ArrayList.IndexOf(base[oldkey]);
+            object OldValue = base[oldkey];
+            int OldKeyPos = m_ArrayList.IndexOf(OldValue);
 
             // Remove the old key.
             Remove(oldkey);
             // Add the new key.
-            base.Add(newkey, value);
+            try
+            {
+               base.Add(newkey, value);
+            }
+            catch
+            {
+               base.Add(oldkey, OldValue);
+               m_ArrayList.Insert(OldKeyPos, OldValue);
+               throw;
+            }
             // Insert the value at the position of the old key.
             m_ArrayList.Insert(OldKeyPos, value);
          }

@@ -227,6 +227,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void LeavingTheTagFileForTwoBuiltInSeriesAndComingBackKeepsItsUse()
+		{
+			With((dp, id, api) =>
+			{
+				Files(api, 1, new[] { "Motor" });
+				api["[node],model"] = "4";
+				DriverControl page = Page(dp, id);
+				var series = (ComboBox)Ctl(page, "cbPlcSeries");
+				series.SelectedIndex = 0;
+				series.SelectedIndex = 1;
+				series.SelectedIndex = 4;
+				((ComboBox)Ctl(page, "cbIOIFile")).SelectedItem = "TagData4";
+				Assert.Empty(Dialogs(() => Assert.Equal(0u, page.UpdateData(true))));
+				Assert.Equal(1, Count(api, 4));
+			});
+		}
+
+		[Fact]
 		public void RenamedInUseTagIsRenamedInHostAddresses()
 		{
 			With((dp, id, api) =>

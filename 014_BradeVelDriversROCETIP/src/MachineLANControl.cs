@@ -763,6 +763,7 @@ namespace BradeVel.Drivers.ROC_ETIP
 				if( m_CurModel >= 4 )
 				{
 					m_EXTFile.ReleaseModel(m_CurModel);
+					this.m_CurModel = (ushort)this.cbPlcSeries.SelectedIndex;
 				}
 			}
 

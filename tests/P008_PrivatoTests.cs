@@ -399,6 +399,14 @@ namespace Tests
 				page = (DriverControl)dp.NewGUI(id, "guiworddevice");
 				Assert.Equal(0u, page.UpdateData(false));
 				Assert.Equal(("%MW3.", "2", "40"), (Ctl(page, "ComboDeviceType").Text, Ctl(page, "udCPUNo").Text, Ctl(page, "EditAddress").Text));
+				// a station number 0 loads as it is stored, and an emptied number is refused, not thrown on
+				dp[id, "dev,address"] = "%IW5";
+				page = (DriverControl)dp.NewGUI(id, "guiworddevice");
+				Assert.Equal(0u, page.UpdateData(false));
+				Assert.Equal(("%IW", "0", "5"), (Ctl(page, "ComboDeviceType").Text, Ctl(page, "udCPUNo").Text, Ctl(page, "EditAddress").Text));
+				Ctl(page, "udCPUNo").Text = "";
+				((Button)Ctl(page, "BtnEnt")).PerformClick();
+				Assert.Equal("%IW5", dp[id, "dev,address"]);
 			});
 		}
 

@@ -936,9 +936,8 @@ namespace BradeVel.Drivers.PRIVATO
 				uint uiCpuNo;
 
 				// This parses the text, not Value, so typed text that has not yet been committed
-				// is checked too. Non-numeric text throws here.
-				uiCpuNo = Convert.ToUInt32(this.udCPUNo.Text);
-				if (uiCpuNo < this.udCPUNo.Minimum || this.udCPUNo.Maximum < uiCpuNo)
+				// is checked too. Empty or non-numeric text is refused like a number out of range.
+				if (!uint.TryParse(this.udCPUNo.Text, out uiCpuNo) || uiCpuNo < this.udCPUNo.Minimum || this.udCPUNo.Maximum < uiCpuNo)
 				{
 					this.udCPUNo.Select();
 					this.udCPUNo.Focus();
@@ -1376,13 +1375,14 @@ namespace BradeVel.Drivers.PRIVATO
 							if(strSelectName != null && strSelectName != "")
 							{
 								this.ComboDeviceType.Text = strSelectName;
+								this.udCPUNo.Minimum = Math.Min(this.udCPUNo.Minimum, usCpuNo);
 								this.udCPUNo.Value = usCpuNo;
 								this.udCPUNo.Text = usCpuNo.ToString();
 								if( usTempCode == 0x83 || usTempCode == 0x84 )
 								{
 									this.ControlShow( "lbCPUNo", false );
 									this.ControlShow( "lbSXNo", true );
-									this.udCPUNo.Minimum = 1;
+									this.udCPUNo.Minimum = Math.Min(1m, usCpuNo);
 									this.udCPUNo.Maximum = 0xEE;
 									// With a station number the normalised string carries it
 									// before the first dot, so the offset starts after that dot.

@@ -79,13 +79,13 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
                 m_NumRestoreOptions = 127;
             }
             // Only sub-indices that really exist are kept, so the list can have gaps.
-            for (uint tellyMcTellFace = 1; tellyMcTellFace <= m_NumRestoreOptions; tellyMcTellFace++)// The minimum is 1, not 0
+            for (uint subIdx = 1; subIdx <= m_NumRestoreOptions; subIdx++)// The minimum is 1, not 0
             {
-                CANObjectWrapper tempObject = m_Owner.GetCANObject(0x1011, (byte)tellyMcTellFace);
+                CANObjectWrapper tempObject = m_Owner.GetCANObject(0x1011, (byte)subIdx);
                 if (tempObject.IsValid)
                 {
                     SubIndex subInd;
-                    subInd.m_Index = tellyMcTellFace;
+                    subInd.m_Index = subIdx;
                     subInd.m_Name = tempObject.p_OBJEDS.bstrParameterName;
                     m_SubIndices.Add(subInd);
                 }

@@ -51,7 +51,7 @@ namespace norlatia.CoBrickWrappers.Misc
         protected ObjectIndex m_This_COM_Obj;
 
         /// <summary>
-        ///     If the object value needs to be displayed as decimal (refer to bug0009 for more info)
+        ///     If the object value needs to be displayed as decimal
         /// </summary>
         public bool IsDecimal;
 
@@ -778,7 +778,7 @@ namespace norlatia.CoBrickWrappers.Misc
         {
             try
             {
-                //temporary fix for bug174: COBID needs to be displayed as hex
+                //COBID needs to be displayed as hex
                 if (m_OBJEDS.dwMainIndex == 0x1016)
                 {   // CobID Consumer Heartbeat Time
                     IsDecimal = false;

@@ -209,7 +209,8 @@ namespace ioexm
 
         /// <summary>
         /// Channels 1 to 4 share these bodies, which follow the handlers of channels 5 to 8 in
-        /// usAnalog3.2.cs and usAnalog3.3.cs line for line (ch is 1-based, the arrays take ch-1).
+        /// usAnalog3.Channels5To7.cs and usAnalog3.Channel8.cs line for line (ch is 1-based, the
+        /// arrays take ch-1).
         /// </summary>
         private void RangeChanged(int ch, object sender, EventArgs e)
         {

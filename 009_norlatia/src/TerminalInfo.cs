@@ -49,10 +49,10 @@ namespace norlatia . IOWindowItems
 		                                     { 
 			                                     get
 			                                     {
-				                                     Byte		ioType ;
+				                                     Byte		varType ;
 
-				                                     ioType = ( Byte ) ( m_VarTypeInDevMap & 0x03 ) ;
-				                                     switch ( ioType )
+				                                     varType = ( Byte ) ( m_VarTypeInDevMap & 0x03 ) ;
+				                                     switch ( varType )
 				                                     {
 					                                     case 1 : return eIoVarType . Bool ;
 					                                     case 2 : return eIoVarType . Int ;

@@ -209,8 +209,8 @@ namespace norlatia.Misc
 		private void RegistryCheck()
 		{
 			// All three CLSIDs must be registered under HKCR, otherwise the check fails.
-			RegistryKey	hkcu = Registry.ClassesRoot;
-			RegistryKey	clsid = hkcu.OpenSubKey("CLSID");
+			RegistryKey	hkcr = Registry.ClassesRoot;
+			RegistryKey	clsid = hkcr.OpenSubKey("CLSID");
 			
 			try
 			{
@@ -243,7 +243,7 @@ namespace norlatia.Misc
 			finally
 			{
 				clsid.Close();
-				hkcu.Close();
+				hkcr.Close();
 			}
 		}
 

@@ -57,16 +57,15 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
 		/// <returns>問題のリスト</returns>
 		public GlobalSettingResult GlobalSYNC_Change(uint pNewVal)
 		{
-			// Despite its name, this holds the new period; factor is the new period divided by the
-			// old one.
-			decimal		oldSyncPeriod	= pNewVal;
+			// The factor is the new period divided by the old one.
+			decimal		newSyncPeriod	= pNewVal;
 			ProjectInfoSync projInfo;
 
 			projInfo.dwMinCycletime			= 0;
 			projInfo.dwSyncPeriod			= m_Project.p_CommPar.dwSyncPeriod;
 			decimal nr						= projInfo.dwSyncPeriod;//nrはDecimalで，Coboと比較するすることにより細かな精度になる．
 			// When the old period is 0, 1.1 is used as the factor, which counts as lengthening.
-			decimal factor					= nr != 0 ? oldSyncPeriod / nr : 1.1M;
+			decimal factor					= nr != 0 ? newSyncPeriod / nr : 1.1M;
 
 			List<SlaveAndSyncAssoc>			toChangeList = new List<SlaveAndSyncAssoc>();
 
@@ -98,7 +97,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
 					//どのスレーブも多分SyncPeriodを持っているから，Cobo上みていないだけで。が，たまに持っていない場合がある。
 					if(scp != 0)	//アプリ側のMasterSetTingsViewでは，Factorは10種類から選ばれるようになっているため，neverhappen.
 					{
-						scp = nr != 0 ? scp : oldSyncPeriod;//Cobo上無い場合，マスタの時間を使う
+						scp = nr != 0 ? scp : newSyncPeriod;//Cobo上無い場合，マスタの時間を使う
 						decimal proposed = scp * factor;
 
 						// The value is rounded up, for example 10 × 1.5 gives 15 and 7 × 1.5 =

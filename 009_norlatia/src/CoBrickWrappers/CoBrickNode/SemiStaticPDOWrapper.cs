@@ -222,18 +222,18 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
             m_CanObject.p_ObjValue = pNewValue.ToString();
             for (int i = 0; i < m_MappedObjects.Count; i++)
             {
-                StaticMappingObjectWrapper lTinyChild = m_MappedObjects[i] as StaticMappingObjectWrapper;
+                StaticMappingObjectWrapper lObjectWrapper = m_MappedObjects[i] as StaticMappingObjectWrapper;
                 // Slot i stays mapped only while i is below the new count; dropped slots also lose
                 // their terminals.
                 bool lIsMapped = pNewValue > i;
-                lTinyChild.p_IsEnabled = lIsMapped;
+                lObjectWrapper.p_IsEnabled = lIsMapped;
                 if (!lIsMapped)
                 {
-                    foreach (CoBrickWrapperNode Child in lTinyChild.p_Children)
+                    foreach (CoBrickWrapperNode Child in lObjectWrapper.p_Children)
                     {
                         m_Children.Remove(Child);
                     }
-                    lTinyChild.p_Children.Clear();
+                    lObjectWrapper.p_Children.Clear();
                 }
             }
             m_CurrentNumObject = pNewValue;

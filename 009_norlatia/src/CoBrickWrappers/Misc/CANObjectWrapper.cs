@@ -472,22 +472,22 @@ namespace norlatia.CoBrickWrappers.Misc
             // Takes the low p_BitSize/8 bytes of the raw value, so an INTEGER24 keeps 3 bytes and
             // bit 23 becomes the sign bit. BitSize returns 0 for types outside the signed set,
             // which would leave an empty array here.
-            byte[] la = BitConverter.GetBytes(pVal);
+            byte[] bytes = BitConverter.GetBytes(pVal);
 
-            System.Array.Resize(ref la, p_BitSize/8);
+            System.Array.Resize(ref bytes, p_BitSize/8);
 
             // The bit array has only p_BitSize bits, so it is copied into a zeroed 8-byte buffer
             // before BitConverter.ToInt64, which needs 8 bytes.
             byte[] resize = new byte[8];
 
-            var ntva = new System.Collections.BitArray(la);
+            var bits = new System.Collections.BitArray(bytes);
 
 			// last bit is set and the data is signed
-            if (ntva[ntva.Count - 1])
+            if (bits[bits.Count - 1])
             {
                 // flip bits
-				ntva.Not();
-				ntva.CopyTo(resize, 0);
+				bits.Not();
+				bits.CopyTo(resize, 0);
 
 				Int64 returnValue = BitConverter.ToInt64(resize, 0);
                 return (-1 * (returnValue + 1)).ToString();

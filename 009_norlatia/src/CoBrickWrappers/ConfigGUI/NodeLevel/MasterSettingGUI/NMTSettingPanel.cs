@@ -500,20 +500,20 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.MasterSettingGUI
         {
             // Every flagged change is attempted even if an earlier one fails. The result is true
             // only when all attempted changes succeed.
-            bool hasError = true;
+            bool allSucceeded = true;
             if (m_GlobalHBChanged)
             {
-                hasError &= ChangeGlobalHB();
+                allSucceeded &= ChangeGlobalHB();
             }
             if (m_SyncChanged)
             {
-                hasError &= ChangeGlobalSYNC();
+                allSucceeded &= ChangeGlobalSYNC();
             }
             if (m_NMTChanged)
             {
-                hasError &= ChangeNMTInhibit();
+                allSucceeded &= ChangeNMTInhibit();
             }
-            return hasError;
+            return allSucceeded;
         }
 
 

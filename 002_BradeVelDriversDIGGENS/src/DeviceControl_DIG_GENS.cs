@@ -157,12 +157,12 @@ namespace BradeVel.Drivers.DIG_GENS
 					}
 
 					/// ݒIȏA_Ard
-					byte bitTrans;
+					byte btGroup;
 					// Request the default address with 1 for the bit group and 2 for the word and
 					// system groups.
-					if (this.Group == "guibitdevice") bitTrans = 1;
-					else bitTrans = 2;
-					this.m_api.GetDefaultAddress(model, bitTrans, ref buffer);
+					if (this.Group == "guibitdevice") btGroup = 1;
+					else btGroup = 2;
+					this.m_api.GetDefaultAddress(model, btGroup, ref buffer);
 					this.m_api.DeviceItemToString(model, buffer, ref text, boolAddr);
 					this.m_api["dev,address"] = (object)text;
 

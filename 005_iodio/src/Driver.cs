@@ -117,10 +117,10 @@ namespace iodio
 				case IodManagerBase.CaptionType.Editor:
 				case IodManagerBase.CaptionType.View:
 				case IodManagerBase.CaptionType.eGcDrvModel:
-					System.Reflection.Assembly ass = System.Reflection.Assembly.GetExecutingAssembly();
-					string resName = string.Format("{0}.StringTbl", ass.GetName().Name);
+					System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
+					string resName = string.Format("{0}.StringTbl", assembly.GetName().Name);
 
-					System.Resources.ResourceManager rm = new System.Resources.ResourceManager(resName, ass);
+					System.Resources.ResourceManager rm = new System.Resources.ResourceManager(resName, assembly);
 					// The resource string is a format pattern with id as its first argument.
 					return string.Format(rm.GetString(DRV_NAME), id);
 				default:

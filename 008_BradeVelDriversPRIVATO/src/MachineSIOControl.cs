@@ -395,10 +395,10 @@ namespace BradeVel.Drivers.PRIVATO
 						if (m_CurrentCounter == 0 && m_bEnableEdit)
 						{
 							DialogResult result;
-							String VarFileName;
-							VarFileName = m_MyrmString.GetString("VAR_MSG_DELETE_FILE") + m_CurrentVARFileName;
+							String strMessage;
+							strMessage = m_MyrmString.GetString("VAR_MSG_DELETE_FILE") + m_CurrentVARFileName;
 							result = System.Windows.Forms.MessageBox.Show(this.FindForm(),
-								VarFileName, 
+								strMessage, 
 								m_MyrmString.GetString("VAR_TITLE_DELETE_FILE"), 
 								System.Windows.Forms.MessageBoxButtons.YesNo, 
 								System.Windows.Forms.MessageBoxIcon.Warning);
@@ -723,12 +723,12 @@ namespace BradeVel.Drivers.PRIVATO
 			}
 
 			DialogResult result;
-			String VarFileName;
+			String strMessage;
 
-			VarFileName = m_MyrmString.GetString("VAR_MSG_DELETE_FILE") + VARFileName;
+			strMessage = m_MyrmString.GetString("VAR_MSG_DELETE_FILE") + VARFileName;
 			result = System.Windows.Forms.MessageBox.Show(
 				this.FindForm(),
-				VarFileName, 
+				strMessage, 
 				m_MyrmString.GetString("VAR_TITLE_DELETE_FILE"), 
 				System.Windows.Forms.MessageBoxButtons.YesNo, 
 				System.Windows.Forms.MessageBoxIcon.Warning);

@@ -748,13 +748,13 @@ namespace BradeVel.Drivers.PRIVATO
 				bool bExists = false;
 				{
 					string strVarFileName;
-					int iVarSizeInBytes;
-					// Slots 1 to 31 of the EXT file are checked. Slots with zero size are ignored,
+					int iNodeCount;
+					// Slots 1 to 31 of the EXT file are checked. Slots that no node uses are ignored,
 					// and names compare case-insensitively.
 					for(int i = 1; i < 32; i++)
 					{
-						m_EXTFile.GetEXTModelInfo(i, out strVarFileName, out iVarSizeInBytes);
-						if(iVarSizeInBytes > 0 && (strVarFileName.ToUpper() == tbVarFileName.Text.ToUpper()))
+						m_EXTFile.GetEXTModelInfo(i, out strVarFileName, out iNodeCount);
+						if(iNodeCount > 0 && (strVarFileName.ToUpper() == tbVarFileName.Text.ToUpper()))
 						{
 							bExists = true;
 							break;

@@ -704,7 +704,7 @@ namespace BradeVel.Drivers.ROC_ETIP
 
 			this.m_bStopTrackingInUseTagList = false;
 			this.m_PlcName = plcName;
-			string me = "[" + plcName + ']';
+			string strPrefix = "[" + plcName + ']';
 			this.m_InUseTagList = new string[informations.Length];
 			this.m_InUseIsCurrentList = new bool[informations.Length];
 
@@ -721,7 +721,7 @@ namespace BradeVel.Drivers.ROC_ETIP
 				}
 				// An address belongs to this node when it starts with "[plcName]"; only those
 				// follow the node when its tag file is switched.
-				this.m_InUseIsCurrentList[i] = informations[i].Name.IndexOf(me) == 0;
+				this.m_InUseIsCurrentList[i] = informations[i].Name.IndexOf(strPrefix) == 0;
 			}
 			this.m_InUseAddressList = informations;
 			return 1;

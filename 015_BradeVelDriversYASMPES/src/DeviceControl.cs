@@ -1060,7 +1060,7 @@ namespace BradeVel.Drivers.YAS_MPES
         {            
 			byte[] byte1 = null, byte2 = null;
             string strTmp;
-            bool bDby;
+            bool bBitDevice;
             uint uRV;
             //デバイスタイプ群が登録されていない場合
             if(m_Tbl.Count==0)
@@ -1109,18 +1109,18 @@ namespace BradeVel.Drivers.YAS_MPES
 						strTmp = ComboDeviceType.Text + EditAddress.Text;
 					}
                     //ビットか？					
-                    bDby=false;
+                    bBitDevice=false;
                     // Bit devices convert with the bit flag set. Word and system devices convert
                     // without it.
                     if(Group=="guibitdevice") 
                     {
-                        bDby=true;
+                        bBitDevice=true;
                     }
                     //デバイス文字をデバイスアイテムに変換
-                    if(strTmp.Length<=32 && m_api.StringToDeviceItem(usModel,strTmp,ref byte1,bDby)==0)
+                    if(strTmp.Length<=32 && m_api.StringToDeviceItem(usModel,strTmp,ref byte1,bBitDevice)==0)
                     {
                         //デバイス文字規格外
-                        if(m_api.DeviceItemToString(usModel,byte1,ref strTmp,bDby)==0)
+                        if(m_api.DeviceItemToString(usModel,byte1,ref strTmp,bBitDevice)==0)
                         {
                             //　システムデバイス且つシステムデバイス規格内
                             if(Group!="guidsystemdevice" || m_api.IsSystemDeviceItem(byte1))
@@ -1138,20 +1138,20 @@ namespace BradeVel.Drivers.YAS_MPES
                 {
                     //デバイスアイテムをデバイス文字に変換
                     strTmp=(string)m_api["dev,address"];
-                    bDby=false;
+                    bBitDevice=false;
                     if(Group=="guibitdevice") 
                     {
-                        bDby=true;
+                        bBitDevice=true;
                     }
                     if(strTmp!=null)
                     {
-                        if(m_api.StringToDeviceItem(usModel,strTmp,ref byte2,bDby)==0)
+                        if(m_api.StringToDeviceItem(usModel,strTmp,ref byte2,bBitDevice)==0)
                         {
                             //デバイス文字規格外
                             //　システムデバイス且つシステムデバイス規格内
                             if(Group!="guidsystemdevice" || m_api.IsSystemDeviceItem(byte2))
                             {
-                                m_api.DeviceItemToString(usModel,byte2,ref strTmp,bDby);
+                                m_api.DeviceItemToString(usModel,byte2,ref strTmp,bBitDevice);
                                 byte byte_dev;
                                 string strdev;
                                 ushort device;
@@ -1233,7 +1233,7 @@ namespace BradeVel.Drivers.YAS_MPES
                     {
                         byt=2;
                     }
-                    if(m_api.GetDefaultAddress(usModel,byt,ref byte1)==0 && m_api.DeviceItemToString(usModel,byte1,ref strTmp,bDby)==0)
+                    if(m_api.GetDefaultAddress(usModel,byt,ref byte1)==0 && m_api.DeviceItemToString(usModel,byte1,ref strTmp,bBitDevice)==0)
                     {
                         m_api["dev,address"]=strTmp;
                         // The default has been written to "dev,address", so this second pass

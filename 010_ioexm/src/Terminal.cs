@@ -27,7 +27,7 @@ namespace ioexm {
 
         	switch (module.unit_type)
         	{
-	        case 1024:
+	        case IodManager.TYPE_DDI32DK:
 				//I/O
 				if(module.nInType[0] == eIoVarType.IoVar_Pad && id > 0)
 				{
@@ -36,8 +36,8 @@ namespace ioexm {
 					mdl_add = 15;
 				}
             	return id + mdl_add;
-	        case 8320:
-	        case 8352:
+	        case IodManager.TYPE_DDO32UK:
+	        case IodManager.TYPE_DDO32TK:
 				//I/O
 				if(module.nOutType[0] == eIoVarType.IoVar_Pad && id > 0)
 				{
@@ -65,11 +65,11 @@ namespace ioexm {
         {
         	switch (module.unit_type)
         	{
-	        case 1024:
+	        case IodManager.TYPE_DDI32DK:
         		return idxno(module);
-	        case 8320:
+	        case IodManager.TYPE_DDO32UK:
         		return idxno(module);
-	        case 8352:
+	        case IodManager.TYPE_DDO32TK:
         		return idxno(module);
 	        default:
             	if (module.IsAnalog)
@@ -325,11 +325,11 @@ namespace ioexm {
 	{
 		switch (module.unit_type)
 		{
-		case 1024 :
+		case IodManager.TYPE_DDI32DK :
 			return eIoInOutType.Input;
 
-		case 8320 :
-		case 8352 :
+		case IodManager.TYPE_DDO32UK :
+		case IodManager.TYPE_DDO32TK :
 			return eIoInOutType.Output;
 
 		default:
@@ -350,7 +350,7 @@ namespace ioexm {
 	{
 		switch (module.unit_type)
 		{
-		case 1024 :
+		case IodManager.TYPE_DDI32DK :
 			// Indexes 0 to 15 take the type of the first group and higher ones that of the second.
 			if (idxno(module) <= 15)
 			{
@@ -361,8 +361,8 @@ namespace ioexm {
 				return module.nInType[1];
 			}
 
-		case 8320 :
-		case 8352 :
+		case IodManager.TYPE_DDO32UK :
+		case IodManager.TYPE_DDO32TK :
 			if (idxno(module) <= 15)
 			{
 				return module.nOutType[0] ;

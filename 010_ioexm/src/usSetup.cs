@@ -127,9 +127,9 @@ namespace ioexm
 					btUpdate.Enabled = true;
 					// With two modules, a third can be added only on these base board IDs. Three
 					// is the most this panel shows.
-					if(m_manager.m_nBaseBoardID == 1191248128
-						|| m_manager.m_nBaseBoardID == 1191444736
-						|| m_manager.m_nBaseBoardID == 1258356992)
+					if(m_manager.m_nBaseBoardID == IodManager.BBID_LT3300L
+						|| m_manager.m_nBaseBoardID == IodManager.BBID_LT3300S
+						|| m_manager.m_nBaseBoardID == IodManager.BBID_LT3301L)
 					{
 						btAdd.Enabled = true;
 					}
@@ -217,49 +217,49 @@ namespace ioexm
 			//モジュールの種類に応じた詳細画面
 			switch (Mod.unit_type)
 			{
-				case 512:
-				case 520:
-				case 768:
-				case 896:
-				case 1024:
-				case 4096:
-				case 4128:
-				case 4160:
-				case 6208:
-				case 6272:
-				case 6304:
-				case 8320:
-				case 8352:
+				case IodManager.TYPE_DDI8DT:
+				case IodManager.TYPE_DAI8DT:
+				case IodManager.TYPE_DDI16DT:
+				case IodManager.TYPE_DDI16DK:
+				case IodManager.TYPE_DDI32DK:
+				case IodManager.TYPE_DDO8UT:
+				case IodManager.TYPE_DDO8TT:
+				case IodManager.TYPE_DRA8RT:
+				case IodManager.TYPE_DRA16RT:
+				case IodManager.TYPE_DDO16UK:
+				case IodManager.TYPE_DDO16TK:
+				case IodManager.TYPE_DDO32UK:
+				case IodManager.TYPE_DDO32TK:
 					// Detail controls receive m_CurUnit, not mod_idx, so callers set m_CurUnit to
 					// the same index before calling.
 					this.lbDetail.Controls.AddRange(new Control[] {
 						new usDetailsIn(m_manager, this, m_CurUnit)});
 					break;
-				case 2304:
-				case 5056:
+				case IodManager.TYPE_DMM8DRT:
+				case IodManager.TYPE_DMM24DRF:
 					this.lbDetail.Controls.AddRange(new Control[] {
 						new usDetailInOut(m_manager, this, m_CurUnit)});
 					break;
-				case 33280:
-				case 34816:
-				case 35328:
-				case 51712:
+				case IodManager.TYPE_AMI2HT:
+				case IodManager.TYPE_AMO1HT:
+				case IodManager.TYPE_AMM3HT:
+				case IodManager.TYPE_ALM3LT:
 					m_AnalogSettingCtrl = new usAnalog1(m_manager, this, m_CurUnit);
 					this.lbDetail.Controls.AddRange(new Control[] {
 						m_AnalogSettingCtrl});
 					break;
-				case 33792:
-				case 36864:
-				case 37632:
-				case 49664:
-				case 49920:
-				case 50176:
-				case 50304:
+				case IodManager.TYPE_AMI8HT:
+				case IodManager.TYPE_AVO2HT:
+				case IodManager.TYPE_AMM6HT:
+				case IodManager.TYPE_AMI2LT:
+				case IodManager.TYPE_AMI4LT:
+				case IodManager.TYPE_ARI8LT:
+				case IodManager.TYPE_ARI8LRJ:
 					m_AnalogSettingCtrl2 = new usAnalog2(m_manager, this, m_CurUnit);
 					this.lbDetail.Controls.AddRange(new Control[] {
 						m_AnalogSettingCtrl2});
 					break;
-				case 50208:
+				case IodManager.TYPE_ARI8HT:
 					m_AnalogSettingCtrl3 = new usAnalog3(m_manager, this, m_CurUnit);
 					this.lbDetail.Controls.AddRange(new Control[] {
 						m_AnalogSettingCtrl3});
@@ -274,24 +274,24 @@ namespace ioexm
 			// SettingUnit must already have run for this unit.
 			switch (unit_type)
 			{
-				case 33280:
-				case 35328:
+				case IodManager.TYPE_AMI2HT:
+				case IodManager.TYPE_AMM3HT:
 					m_AnalogSettingCtrl.UpdateDataVA(drv.ID,
 						m_manager.m_RootNode.Children[unit_num]);
 					break;
-				case 51712:
+				case IodManager.TYPE_ALM3LT:
 					m_AnalogSettingCtrl.UpdateDataTemp(drv.ID,
 						m_manager.m_RootNode.Children[unit_num]);
 					break;
-				case 33792:
-				case 37632:
-				case 49664:
-				case 49920:
-				case 50176:
-				case 50304:
+				case IodManager.TYPE_AMI8HT:
+				case IodManager.TYPE_AMM6HT:
+				case IodManager.TYPE_AMI2LT:
+				case IodManager.TYPE_AMI4LT:
+				case IodManager.TYPE_ARI8LT:
+				case IodManager.TYPE_ARI8LRJ:
 					m_AnalogSettingCtrl2.UpdateData();
 					break;
-				case 50208:
+				case IodManager.TYPE_ARI8HT:
 					m_AnalogSettingCtrl3.UpdateData();
 					break;
 			}

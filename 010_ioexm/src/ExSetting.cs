@@ -27,7 +27,7 @@ namespace ioexm
 			InitializeComponent();
 			m_drv = drv;
 			m_bUnitEx = (mgr.m_bUnitEx == IodManager.UNIT_EX || drv.bModuleIncrease == IodManager.UNIT_EX) ? 1 : 0;
-			m_bDepthCheck = (mgr.m_bDepthCheck == 1 || drv.bNoDepthCheck == IodManager.DEPTH_CHECK_OFF) ? 1 : 0;
+			m_bDepthCheck = (mgr.m_bDepthCheck == IodManager.DEPTH_CHECK_OFF || drv.bNoDepthCheck == IodManager.DEPTH_CHECK_OFF) ? 1 : 0;
 			chkUnitEx.Checked = (m_bUnitEx == 1);
 			chkNoDepth.Checked = (m_bDepthCheck == 1);
 		}

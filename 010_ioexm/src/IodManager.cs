@@ -790,10 +790,10 @@ namespace ioexm
 
 
             // 拡張モジュール
-            m_bUnitEx = 0;
+            m_bUnitEx = UNIT_NORMAL;
 
             // 段数チェックフラグ
-            m_bDepthCheck = 0;
+            m_bDepthCheck = DEPTH_CHECK_ON;
         }
         
         ~IodManager()
@@ -1344,10 +1344,10 @@ namespace ioexm
 				m_CheckError_MdlLen = irn.Children.Length;
 
 				// 拡張モジュールフラグ
-				if (drv.bModuleIncrease == 1) m_bUnitEx = 1;
+				if (drv.bModuleIncrease == UNIT_EX) m_bUnitEx = UNIT_EX;
 
 				// 段数チェックフラグ
-				if (drv.bNoDepthCheck == 1) m_bDepthCheck = 1;
+				if (drv.bNoDepthCheck == DEPTH_CHECK_OFF) m_bDepthCheck = DEPTH_CHECK_OFF;
 			}
 
             int wkTime = 0;

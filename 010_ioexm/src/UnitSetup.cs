@@ -168,7 +168,7 @@ namespace ioexm
 			int count = Math.Max(m_mgr.m_RootNode.Children.Length, m_idx + 1);
 			if (!m_mgr.CheckModuleSize(st.id, count))
 			{
-				if (m_mgr.m_bDepthCheck == 0)
+				if (m_mgr.m_bDepthCheck == IodManager.DEPTH_CHECK_ON)
 				{
 					MessageBox.Show(this, m_mgr.m_rm.GetString(IodManager.ERR_OK_CLICK_SIZE),
 						m_mgr.m_rm.GetString(IodManager.ERR_OK_CLICK_TITLE),

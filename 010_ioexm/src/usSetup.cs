@@ -77,13 +77,13 @@ namespace ioexm
 			Driver drv = m_manager.m_RootNode.Data as Driver;
 			// These driver flags only switch the manager flags on. Manager flags already set to 1
 			// are not reset here.
-			if(drv.bModuleIncrease == 1)
+			if(drv.bModuleIncrease == IodManager.UNIT_EX)
 			{
-				m_manager.m_bUnitEx = 1;
+				m_manager.m_bUnitEx = IodManager.UNIT_EX;
 			}
-			if(drv.bNoDepthCheck == 1)
+			if(drv.bNoDepthCheck == IodManager.DEPTH_CHECK_OFF)
 			{
-				m_manager.m_bDepthCheck = 1;
+				m_manager.m_bDepthCheck = IodManager.DEPTH_CHECK_OFF;
 			}
 			// The extended-settings button stays hidden until Shift+X is pressed (see
 			// ProcessDialogKey).
@@ -558,14 +558,14 @@ namespace ioexm
 			if(ExSet.ShowDialog(this.Parent) == DialogResult.OK)
 			{
  				m_manager.m_bDepthCheck = ExSet.m_bDepthCheck;
-				if(m_manager.m_bDepthCheck == 0)
+				if(m_manager.m_bDepthCheck == IodManager.DEPTH_CHECK_ON)
 				{
-					drv.bNoDepthCheck = 0;
+					drv.bNoDepthCheck = IodManager.DEPTH_CHECK_ON;
 				}
 				m_manager.m_bUnitEx = ExSet.m_bUnitEx;
-				if(m_manager.m_bUnitEx == 0)
+				if(m_manager.m_bUnitEx == IodManager.UNIT_NORMAL)
 				{
-					drv.bModuleIncrease = 0;
+					drv.bModuleIncrease = IodManager.UNIT_NORMAL;
 				}
 
 				//設定の下位への反映
@@ -581,7 +581,7 @@ namespace ioexm
 			//=================
 
 			//セットに１３ビットを越える場合はエラーとする
-			if(m_manager.m_bDepthCheck == 0 
+			if(m_manager.m_bDepthCheck == IodManager.DEPTH_CHECK_ON 
 				&& !m_manager.CheckModuleSizeAll(m_manager.m_RootNode.Children,
 				m_manager.m_RootNode.Children.Length+1))
 			{
@@ -675,7 +675,7 @@ namespace ioexm
 				SettingDisp();
 
 				//モジュール追加データがない場合 2002/08/12
-				if(m_manager.m_bUnitEx == 0 && m_manager.m_RootNode.Children.Length >0)
+				if(m_manager.m_bUnitEx == IodManager.UNIT_NORMAL && m_manager.m_RootNode.Children.Length >0)
 				{
 					for(int i=0; i<m_manager.m_RootNode.Children.Length;i++)
 					{
@@ -764,14 +764,14 @@ namespace ioexm
 			{
 				// drv is fetched again because NeedToGetIOTree replaced the root node.
 				drv = m_manager.m_RootNode.Data as Driver;
-				drv.bModuleIncrease = 0;
+				drv.bModuleIncrease = IodManager.UNIT_NORMAL;
 				btExSet.Enabled = true;
 			}
 			//モジュール追加データがない場合 2002/08/12
 			if(m_manager.CheckModuleSizeAll(m_manager.m_RootNode.Children, m_manager.m_RootNode.Children.Length))
 			{
 				drv = m_manager.m_RootNode.Data as Driver;
-				drv.bNoDepthCheck = 0;
+				drv.bNoDepthCheck = IodManager.DEPTH_CHECK_ON;
 			}
 			m_manager.NeedToUpdateNode(
 				drv.ID,drv.Level,m_manager.m_RootNode.ChainOfData,drv,false,false);
@@ -829,7 +829,7 @@ namespace ioexm
                 SettingDisp();
 	
 				//モジュール追加データがない場合 2002/08/12
-				if(m_manager.m_bUnitEx == 0 && m_manager.m_RootNode.Children.Length > 0)
+				if(m_manager.m_bUnitEx == IodManager.UNIT_NORMAL && m_manager.m_RootNode.Children.Length > 0)
 				{
 					// The button is enabled first and disabled again only if some module is not
 					// found by GetUnitInfoNormal.

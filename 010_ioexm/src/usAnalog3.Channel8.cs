@@ -21,7 +21,7 @@ namespace ioexm
             switch (cmbRange8.SelectedIndex)
             {
                 case 0:
-                    m_unit.nRange[7] = 15;
+                    m_unit.nRange[7] = Module.RANGE_OFF;
                     Terminal oTerm = (m_mgr.m_RootNode.Children[m_idx].Children[7].Data as Terminal);
                     oTerm.Disable = 1;
                     SetNtcVisible(false, m_unit.nNtcType[7], rbFmt8, rbGrp8, pbFmt8, pbGrp8, lbRth8, gpRange8, lbTref8, nudTref8, lbT18, nudT18, lbT28, nudT28, gpSet8, gpDataRange8);
@@ -41,9 +41,9 @@ namespace ioexm
                     oTerm = (m_mgr.m_RootNode.Children[m_idx].Children[7].Data as Terminal);
                     oTerm.Disable = 0;
                     m_unit.nNtcType[7] = 0;
-                    m_unit.nR1[7] = 3100;
+                    m_unit.nR1[7] = IodManager.DEF_ARI8HT_Rref_P;
                     m_unit.nR2[7] = 0;
-                    m_unit.nT1[7] = 1500;
+                    m_unit.nT1[7] = IodManager.DEF_ARI8HT_Tref_P;
                     m_unit.nT2[7] = 0;
                     m_unit.nB[7] = 0;
                     m_unit.nLower[7] = 1;
@@ -70,13 +70,13 @@ namespace ioexm
             if (rbFmt8.Checked)
             {
                 m_unit.nNtcType[7] = 0;
-                m_unit.nR1[7] = 330;
-                m_unit.nR2[7] = 0;
-                m_unit.nB[7] = 3569;
+                m_unit.nR1[7] = IodManager.DEF_ARI8HT_R1;
+                m_unit.nR2[7] = IodManager.DEF_ARI8HT_R2;
+                m_unit.nB[7] = IodManager.DEF_ARI8HT_B;
                 // Temperatures are stored in hundredths of a kelvin: 298_15 is 298.15 K, which is
                 // 25.00 °C.
-                m_unit.nT1[7] = 298_15;
-                m_unit.nT2[7] = 0;
+                m_unit.nT1[7] = IodManager.DEF_ARI8HT_T1;
+                m_unit.nT2[7] = IodManager.DEF_ARI8HT_T2;
                 m_unit.nUnit[7] = 0;
                 UpdateNtcValue(8, lbTmin8, lbTmax8, lbR18, nudR18, lbR28, nudR28, lbTref8, nudTref8, lbT18, nudT18, lbT28, nudT28, lbLower8, lbUpper8);
 
@@ -97,11 +97,11 @@ namespace ioexm
             if (rbGrp8.Checked)
             {
                 m_unit.nNtcType[7] = 1;
-                m_unit.nR1[7] = 8700;
-                m_unit.nR2[7] = 200;
+                m_unit.nR1[7] = IodManager.DEF_ARI8HT_R1_G;
+                m_unit.nR2[7] = IodManager.DEF_ARI8HT_R2_G;
                 // The two calibration points are 233.15 K (-40 °C) and 398.15 K (125 °C).
-                m_unit.nT1[7] = 233_15;
-                m_unit.nT2[7] = 398_15;
+                m_unit.nT1[7] = IodManager.DEF_ARI8HT_T1_G;
+                m_unit.nT2[7] = IodManager.DEF_ARI8HT_T2_G;
                 m_unit.nB[7] = 0;                
                 m_unit.nUnit[7] = 0;
                 // The unit combo is reset before UpdateNtcValue so the labels are drawn in the

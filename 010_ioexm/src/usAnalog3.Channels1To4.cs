@@ -222,7 +222,7 @@ namespace ioexm
             switch(Ctl<ComboBox>("cmbRange", ch).SelectedIndex)
             {
                 case 0:
-                    m_unit.nRange[i]=15;
+                    m_unit.nRange[i]=Module.RANGE_OFF;
                     trm.Disable=1;
                     ShowChannel(ch, false, false);
                     break;

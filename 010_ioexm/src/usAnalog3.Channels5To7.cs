@@ -42,7 +42,7 @@ namespace ioexm
                 // Disable is set to 1 on the terminal node only for this "off" case. Both other
                 // cases clear it, so turning a channel back on also re-enables it in the tree.
                 case 0:
-                    m_unit.nRange[4]=15;
+                    m_unit.nRange[4]=Module.RANGE_OFF;
                     (m_mgr.m_RootNode.Children[m_idx].Children[4].Data as Terminal).Disable=1;
 
                     SetNtcVisible(false,m_unit.nNtcType[4],rbFmt5,rbGrp5,pbFmt5,pbGrp5,lbRth5,gpRange5,lbTref5,nudTref5,lbT15,nudT15,lbT25,nudT25,gpSet5,gpDataRange5);
@@ -66,9 +66,9 @@ namespace ioexm
                     m_unit.nRange[4]=10;
                     (m_mgr.m_RootNode.Children[m_idx].Children[4].Data as Terminal).Disable=0;
                     m_unit.nNtcType[4]=0;
-                    m_unit.nR1[4]=3100;
+                    m_unit.nR1[4]=IodManager.DEF_ARI8HT_Rref_P;
                     m_unit.nR2[4]=0;
-                    m_unit.nT1[4]=1500;
+                    m_unit.nT1[4]=IodManager.DEF_ARI8HT_Tref_P;
                     m_unit.nT2[4]=0;
                     m_unit.nB[4]=0;
                     m_unit.nLower[4]=1;
@@ -98,11 +98,11 @@ namespace ioexm
             if(rbFmt5.Checked)
             {
                 m_unit.nNtcType[4]=0;
-                m_unit.nR1[4]=330;
-                m_unit.nR2[4]=0;
-                m_unit.nB[4]=3569;
-                m_unit.nT1[4]=29815;
-                m_unit.nT2[4]=0;
+                m_unit.nR1[4]=IodManager.DEF_ARI8HT_R1;
+                m_unit.nR2[4]=IodManager.DEF_ARI8HT_R2;
+                m_unit.nB[4]=IodManager.DEF_ARI8HT_B;
+                m_unit.nT1[4]=IodManager.DEF_ARI8HT_T1;
+                m_unit.nT2[4]=IodManager.DEF_ARI8HT_T2;
                 // The unit is reset to index 0 in the data before the combo is set. When the
                 // combo's own handler fires, it then finds data and UI already in agreement.
                 m_unit.nUnit[4]=0;
@@ -133,10 +133,10 @@ namespace ioexm
             if(rbGrp5.Checked)
             {
                 m_unit.nNtcType[4]=1;
-                m_unit.nR1[4]=8700;
-                m_unit.nR2[4]=200;
-                m_unit.nT1[4]=23315;
-                m_unit.nT2[4]=39815;
+                m_unit.nR1[4]=IodManager.DEF_ARI8HT_R1_G;
+                m_unit.nR2[4]=IodManager.DEF_ARI8HT_R2_G;
+                m_unit.nT1[4]=IodManager.DEF_ARI8HT_T1_G;
+                m_unit.nT2[4]=IodManager.DEF_ARI8HT_T2_G;
                 m_unit.nB[4]=0;
                 m_unit.nUnit[4]=0;
 
@@ -385,7 +385,7 @@ namespace ioexm
             switch(cmbRange6.SelectedIndex)
             {
                 case 0:
-                    m_unit.nRange[5]=15;
+                    m_unit.nRange[5]=Module.RANGE_OFF;
                     (m_mgr.m_RootNode.Children[m_idx].Children[5].Data as Terminal).Disable=1;
                     SetNtcVisible(false,m_unit.nNtcType[5],rbFmt6,rbGrp6,pbFmt6,pbGrp6,lbRth6,gpRange6,lbTref6,nudTref6,lbT16,nudT16,lbT26,nudT26,gpSet6,gpDataRange6);
                     SetPtcVisible(false,pbPtc6,nudPtcRref6,nudPtcTref6,lbPtcAct6,lbPtcReact6,lbPtcAdr6);
@@ -405,9 +405,9 @@ namespace ioexm
                     m_unit.nRange[5]=10;
                     (m_mgr.m_RootNode.Children[m_idx].Children[5].Data as Terminal).Disable=0;
                     m_unit.nNtcType[5]=0;
-                    m_unit.nR1[5]=3100;
+                    m_unit.nR1[5]=IodManager.DEF_ARI8HT_Rref_P;
                     m_unit.nR2[5]=0;
-                    m_unit.nT1[5]=1500;
+                    m_unit.nT1[5]=IodManager.DEF_ARI8HT_Tref_P;
                     m_unit.nT2[5]=0;
                     m_unit.nB[5]=0;
                     m_unit.nLower[5]=1;
@@ -429,11 +429,11 @@ namespace ioexm
             if(rbFmt6.Checked)
             {
                 m_unit.nNtcType[5]=0;
-                m_unit.nR1[5]=330;
-                m_unit.nR2[5]=0;
-                m_unit.nB[5]=3569;
-                m_unit.nT1[5]=29815;
-                m_unit.nT2[5]=0;
+                m_unit.nR1[5]=IodManager.DEF_ARI8HT_R1;
+                m_unit.nR2[5]=IodManager.DEF_ARI8HT_R2;
+                m_unit.nB[5]=IodManager.DEF_ARI8HT_B;
+                m_unit.nT1[5]=IodManager.DEF_ARI8HT_T1;
+                m_unit.nT2[5]=IodManager.DEF_ARI8HT_T2;
                 m_unit.nUnit[5]=0;
                 UpdateNtcValue(6, lbTmin6, lbTmax6, lbR16, nudR16, lbR26, nudR26, lbTref6, nudTref6, lbT16, nudT16, lbT26, nudT26, lbLower6, lbUpper6);
                 SetNtcVisible(true,m_unit.nNtcType[5],rbFmt6,rbGrp6,pbFmt6,pbGrp6,lbRth6,gpRange6,lbTref6,nudTref6,lbT16,nudT16,lbT26,nudT26,gpSet6,gpDataRange6);
@@ -454,10 +454,10 @@ namespace ioexm
             if(rbGrp6.Checked)
             {
                 m_unit.nNtcType[5]=1;
-                m_unit.nR1[5]=8700;
-                m_unit.nR2[5]=200;
-                m_unit.nT1[5]=23315;
-                m_unit.nT2[5]=39815;
+                m_unit.nR1[5]=IodManager.DEF_ARI8HT_R1_G;
+                m_unit.nR2[5]=IodManager.DEF_ARI8HT_R2_G;
+                m_unit.nT1[5]=IodManager.DEF_ARI8HT_T1_G;
+                m_unit.nT2[5]=IodManager.DEF_ARI8HT_T2_G;
                 m_unit.nB[5]=0;
                 m_unit.nUnit[5]=0;
 
@@ -676,7 +676,7 @@ namespace ioexm
             switch(cmbRange7.SelectedIndex)
             {
                 case 0:
-                    m_unit.nRange[6]=15;
+                    m_unit.nRange[6]=Module.RANGE_OFF;
                     (m_mgr.m_RootNode.Children[m_idx].Children[6].Data as Terminal).Disable=1;
                     SetNtcVisible(false,m_unit.nNtcType[6],rbFmt7,rbGrp7,pbFmt7,pbGrp7,lbRth7,gpRange7,lbTref7,nudTref7,lbT17,nudT17,lbT27,nudT27,gpSet7,gpDataRange7);
                     SetPtcVisible(false,pbPtc7,nudPtcRref7,nudPtcTref7,lbPtcAct7,lbPtcReact7,lbPtcAdr7);
@@ -696,9 +696,9 @@ namespace ioexm
                     m_unit.nRange[6]=10;
                     (m_mgr.m_RootNode.Children[m_idx].Children[6].Data as Terminal).Disable=0;
                     m_unit.nNtcType[6]=0;
-                    m_unit.nR1[6]=3100;
+                    m_unit.nR1[6]=IodManager.DEF_ARI8HT_Rref_P;
                     m_unit.nR2[6]=0;
-                    m_unit.nT1[6]=1500;
+                    m_unit.nT1[6]=IodManager.DEF_ARI8HT_Tref_P;
                     m_unit.nT2[6]=0;
                     m_unit.nB[6]=0;
                     m_unit.nLower[6]=1;
@@ -719,11 +719,11 @@ namespace ioexm
             if(rbFmt7.Checked)
             {
                 m_unit.nNtcType[6]=0;
-                m_unit.nR1[6]=330;
-                m_unit.nR2[6]=0;
-                m_unit.nB[6]=3569;
-                m_unit.nT1[6]=29815;
-                m_unit.nT2[6]=0;
+                m_unit.nR1[6]=IodManager.DEF_ARI8HT_R1;
+                m_unit.nR2[6]=IodManager.DEF_ARI8HT_R2;
+                m_unit.nB[6]=IodManager.DEF_ARI8HT_B;
+                m_unit.nT1[6]=IodManager.DEF_ARI8HT_T1;
+                m_unit.nT2[6]=IodManager.DEF_ARI8HT_T2;
                 m_unit.nUnit[6]=0;
 
                 UpdateNtcValue(7, lbTmin7, lbTmax7, lbR17, nudR17, lbR27, nudR27, lbTref7, nudTref7, lbT17, nudT17, lbT27, nudT27, lbLower7, lbUpper7);
@@ -744,10 +744,10 @@ namespace ioexm
             if(rbGrp7.Checked)
             {
                 m_unit.nNtcType[6]=1;
-                m_unit.nR1[6]=8700;
-                m_unit.nR2[6]=200;
-                m_unit.nT1[6]=23315;
-                m_unit.nT2[6]=39815;
+                m_unit.nR1[6]=IodManager.DEF_ARI8HT_R1_G;
+                m_unit.nR2[6]=IodManager.DEF_ARI8HT_R2_G;
+                m_unit.nT1[6]=IodManager.DEF_ARI8HT_T1_G;
+                m_unit.nT2[6]=IodManager.DEF_ARI8HT_T2_G;
                 m_unit.nB[6]=0;
                 m_unit.nUnit[6]=0;
 

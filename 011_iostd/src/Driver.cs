@@ -29,7 +29,7 @@ namespace iostd
         {
             id = 0;
             index = nIndex;
-            nChannel = 16;
+            nChannel = IodManager.CH_NONE;
 
             // アセンブリのリソースの初期化．
             Assembly myAssm = Assembly.GetExecutingAssembly();
@@ -62,11 +62,11 @@ namespace iostd
             {
                 switch (nChannel)
                 {
-                    case 16:
+                    case IodManager.CH_NONE:
                         return 0;   // スタンダード
-                    case 17:
+                    case IodManager.CH_ONE:
                         return 1;   // 内部トランジスタ1
-                    case 19:
+                    case IodManager.CH_BOTH:
                         return 2;   // 内部トランジスタ1&2
                     default:
                         return 0;
@@ -117,7 +117,7 @@ namespace iostd
                 id = 0;
                 index = nIndex;
 
-                nChannel = 16;   // スタンダード
+                nChannel = IodManager.CH_NONE;   // スタンダード
                 nGpFunc1 = 0;   // 通常
                 nGpFunc2 = 0;   // 通常
                 nGpFunc3 = 0;   // 通常
@@ -168,7 +168,7 @@ namespace iostd
             id = index;
             this.index = nIndex;
 
-            this.nChannel = 16;
+            this.nChannel = IodManager.CH_NONE;
             this.nGpFunc1 = 0;  // 通常
             this.nGpFunc2 = 0;  // 通常
             this.nGpFunc3 = 0;   // 通常
@@ -198,11 +198,11 @@ namespace iostd
             {
                 switch (nChannel)
                 {
-                    case 16:    // スタンダード
+                    case IodManager.CH_NONE:    // スタンダード
                         return "使用しない";
-                    case 17:    // 内部トランジスタ1
+                    case IodManager.CH_ONE:    // 内部トランジスタ1
                         return "1つ使用";
-                    case 19:    // 内部トランジスタ1&2
+                    case IodManager.CH_BOTH:    // 内部トランジスタ1&2
                         return "2つ使用";
                     default:
                         return "";

@@ -154,7 +154,7 @@ namespace iostd
         {
             // Buffers shorter than BINARY_LENGTH fall back to defaults instead of throwing. Longer
             // buffers are accepted and the extra bytes are ignored.
-            if (bytes.Length >= 7)
+            if (bytes.Length >= BINARY_LENGTH)
             {
                 // ターミナルクラスのインデックスを取得
                 m_id = (int)bytes[0];
@@ -202,7 +202,7 @@ namespace iostd
         public override byte[] GetBytes()
         {
             // バイナリデータを格納するバッファ生成
-            byte[] bytes = new byte[7] { 0, 0, 0, 0, 0, 0, 0 };
+            byte[] bytes = new byte[BINARY_LENGTH] { 0, 0, 0, 0, 0, 0, 0 };
 
             // ターミナルクラスのインデックスをセット
             bytes[0] = (byte)this.ID;
@@ -535,7 +535,7 @@ namespace iostd
                                     case 1:
                                         nFunc = (int)drv.nGpFunc2;
                                         // 16ch
-                                        if (drv.nChannel == 16)
+                                        if (drv.nChannel == IodManager.CH_NONE)
                                         {
                                             // With 16 channels, CH2 takes its name from its own
                                             // column. Otherwise it reuses CH1's name and function.
@@ -556,7 +556,7 @@ namespace iostd
                                         nFunc = (int)drv.nGpFunc4;
                                         // With 19 channels, CH4 reuses CH3's name and function
                                         // instead of its own column.
-                                        if (drv.nChannel == 19)
+                                        if (drv.nChannel == IodManager.CH_BOTH)
                                         {
                                             strDrvName = DispDat[(int)drv.CHidx][2].FuncNo2Attr(drv.nGpFunc3).sTansi;
                                         }

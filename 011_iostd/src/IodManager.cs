@@ -988,12 +988,12 @@ namespace iostd {
 
 					// ファンクション２、３は無いのでファンクション０、１のみでやる！
 					Module mdl1 = node.Children[0].Data as Module;
-					if (mdl1.nInOutType == 0) {
+					if (mdl1.nInOutType == STD_INOUT_TYP_BIT) {
 						// 標準入出力でターミナル使ってるか可視
 						int nElemCount1 = DEF_STD_STD_IN_BIT_TRM_NUM - DEF_CMP_STD_IN_BIT_TRM_NUM;	// 標準入力で追加される入力ビット数
 						Terminal[] trmAry = new Terminal[nElemCount1];
 						for (int i = 0; i < nElemCount1; i++) {
-							trmAry[i] = node.Children[0].Children[i + 12].Data as Terminal;	// ０番目のモジュールの１２番めのターミナルから
+							trmAry[i] = node.Children[0].Children[i + DEF_CMP_STD_IN_BIT_TRM_NUM].Data as Terminal;	// ０番目のモジュールの１２番めのターミナルから
 						}
 
 						bool canMoveGo = true;	// 動けるかどうか
@@ -1015,12 +1015,12 @@ namespace iostd {
 					// end if
 
 					Module mdl2 = node.Children[1].Data as Module;
-					if (mdl2.nInOutType == 0) {
+					if (mdl2.nInOutType == STD_INOUT_TYP_BIT) {
 						// 標準出力でターミナル使ってるか可視
 						int nElemCount2 = DEF_STD_STD_OUT_BIT_TRM_NUM - DEF_CMP_STD_OUT_BIT_TRM_NUM;	// 標準出力で追加される出力ビット数
 						Terminal[] trmAry = new Terminal[nElemCount2];
 						for (int i = 0; i < nElemCount2; i++) {
-							trmAry[i] = node.Children[1].Children[i + 6].Data as Terminal;	// 1番目のモジュールの６番目のターミナルから
+							trmAry[i] = node.Children[1].Children[i + DEF_CMP_STD_OUT_BIT_TRM_NUM].Data as Terminal;	// 1番目のモジュールの６番目のターミナルから
 						}
 
 						bool canMoveGo = true;	// 動けるかどうか

@@ -337,12 +337,12 @@ namespace iostd
                         case (int)BradeVel.ConstByPLC.ConstByPLC.EID.BDID_P22: 
                         case (int)BradeVel.ConstByPLC.ConstByPLC.EID.BDID_P22A:
                         case (int)BradeVel.ConstByPLC.ConstByPLC.EID.BDID_P22A_FX2N:
-                            if (nInOutType == 1) ret = 1;
-                            else ret = 16;
+                            if (nInOutType == IodManager.STD_INOUT_TYP_INT) ret = IodManager.DEF_STD_STD_IN_INT_TRM_NUM;
+                            else ret = IodManager.DEF_STD_STD_IN_BIT_TRM_NUM;
                             break;
                         default:
-                            if (nInOutType == 1) ret = 1;
-                            else ret = 12;
+                            if (nInOutType == IodManager.STD_INOUT_TYP_INT) ret = IodManager.DEF_CMP_STD_IN_INT_TRM_NUM;
+                            else ret = IodManager.DEF_CMP_STD_IN_BIT_TRM_NUM;
                             break;
                     }
                     return ret;
@@ -353,24 +353,24 @@ namespace iostd
                         case (int)BradeVel.ConstByPLC.ConstByPLC.EID.BDID_P22: 
                         case (int)BradeVel.ConstByPLC.ConstByPLC.EID.BDID_P22A:
                         case (int)BradeVel.ConstByPLC.ConstByPLC.EID.BDID_P22A_FX2N:
-                            if (nInOutType == 1) ret2 = 1;
-                            else ret2 = 16;
+                            if (nInOutType == IodManager.STD_INOUT_TYP_INT) ret2 = IodManager.DEF_STD_STD_OUT_INT_TRM_NUM;
+                            else ret2 = IodManager.DEF_STD_STD_OUT_BIT_TRM_NUM;
                             break;
                         default:
-                            if (nInOutType == 1) ret2 = 1;
-                            else ret2 = 6;
+                            if (nInOutType == IodManager.STD_INOUT_TYP_INT) ret2 = IodManager.DEF_CMP_STD_OUT_INT_TRM_NUM;
+                            else ret2 = IodManager.DEF_CMP_STD_OUT_BIT_TRM_NUM;
                             break;
                     }
                     return ret2;
                 case (int)EdriverAttr.EID.PWMOUT:  // 出力-パルス幅
-                    return 2;
+                    return IodManager.DEF_PWM_TRM_NUM;
                 case (int)EdriverAttr.EID.PLSOUT:  // 出力-生パルス
-                    return 5;
+                    return IodManager.DEF_PLS_TRM_NUM;
                 case (int)EdriverAttr.EID.HISPEEDCOUNT:      // 高速カウンタ
                 case (int)EdriverAttr.EID.RAWCOUNTER:
-                    return 6;
+                    return IodManager.DEF_HI_SP_TRM_NUM;
                 case (int)EdriverAttr.EID.PLSCATCH:
-                    return 0;  // PLSCOUNTER
+                    return IodManager.DEF_PLS_CHATCH_TRM_NUM;  // PLSCOUNTER
                 default:
                     return 1;
             }

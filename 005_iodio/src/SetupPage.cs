@@ -163,9 +163,9 @@ namespace iodio
 
 			// input section
 			strText += manager.m_rm.GetString(IN_NAME) + "\r\n";
-			// The point counts are fixed at 6 and 2, matching IodManager.IN_COUNT and OUT_COUNT
+			// The point counts are fixed at IodManager.IN_COUNT and OUT_COUNT
 			// whatever the type. With word type the tree holds only one terminal for that side.
-			strText += " " + manager.m_rm.GetString(POINT_NAME) + ":" + 6.ToString("0") + manager.m_rm.GetString(POINT_UNIT) + "\r\n";
+			strText += " " + manager.m_rm.GetString(POINT_NAME) + ":" + IodManager.IN_COUNT.ToString("0") + manager.m_rm.GetString(POINT_UNIT) + "\r\n";
 			strText += " " + manager.m_rm.GetString(TYPE_NAME) + ":";
 			if ((int)((Driver)rootNode.Data).nInType == IodManager.IO_VAR_BIT)
 				strText += manager.m_rm.GetString(BIT_NAME) + "\r\n";
@@ -174,7 +174,7 @@ namespace iodio
 
 			// output section
 			strText += manager.m_rm.GetString(OUT_NAME) + "\r\n";
-			strText += " " + manager.m_rm.GetString(POINT_NAME) + ":" + 2.ToString("0") + manager.m_rm.GetString(POINT_UNIT) + "\r\n";
+			strText += " " + manager.m_rm.GetString(POINT_NAME) + ":" + IodManager.OUT_COUNT.ToString("0") + manager.m_rm.GetString(POINT_UNIT) + "\r\n";
 			strText += " " + manager.m_rm.GetString(TYPE_NAME) + ":";
 			if ((int)((Driver)rootNode.Data).nOutType == IodManager.IO_VAR_BIT)
 				strText += manager.m_rm.GetString(BIT_NAME) + "\r\n";

@@ -118,7 +118,7 @@ namespace iodio
 			{
 				// With bit inputs, points 0 to 5 are inputs and 6 onwards are outputs typed by the
 				// driver's output setting.
-				if (this.index >= 6)
+				if (this.index >= IodManager.IN_COUNT)
 				{
 					if ((driver as Driver).nOutType == eIoVarType.IO_BOOL)
 					{
@@ -175,15 +175,15 @@ namespace iodio
 					// The driver must be a Driver, as in Initialize.
 					if ((driver as Driver).nInType == eIoVarType.IO_BOOL)
 					{
-						if (this.id >= 6)
+						if (this.id >= IodManager.IN_COUNT)
 						{
 							if ((driver as Driver).nOutType == eIoVarType.IO_BOOL)
 							{
-								return string.Format("{0}{1}", TRM_OUT_NAME, (this.id - 6));
+								return string.Format("{0}{1}", TRM_OUT_NAME, (this.id - IodManager.IN_COUNT));
 							}
 							else
 							{
-								return string.Format("{0}{1}{2}", TRM_OUT_NAME, TRM_INT_NAME, (this.id - 6));
+								return string.Format("{0}{1}{2}", TRM_OUT_NAME, TRM_INT_NAME, (this.id - IodManager.IN_COUNT));
 							}
 						}
 						else

@@ -252,22 +252,22 @@ namespace iofn
 		#region メンバ変数
 		/// <summary>名称・点数情報</summary>
 		private stUnit[] units={
-			new stUnit(TYPE_X16TS,	NAME_X16TS,		X16TS_COUNT,	1,	true,	1),
-			new stUnit(TYPE_X32TS,	NAME_X32TS,		X32TS_COUNT,	1,	true,	2),
-			new stUnit(TYPE_Y08RL,	NAME_Y08RL,		Y08RL_COUNT,	2,	true,	1),
-			new stUnit(TYPE_Y16SK,	NAME_Y16SK,		Y16SK_COUNT,	2,	true,	1),
-			new stUnit(TYPE_Y16SC,	NAME_Y16SC,		Y16SC_COUNT,	2,	true,	1),
-			new stUnit(TYPE_XY08TS,	NAME_XY08TS,	XY08TS_COUNT,	3,	true,	1),
-			new stUnit(TYPE_XY16SK,	NAME_XY16SK,	XY16SK_COUNT,	3,	true,	1),
-			new stUnit(TYPE_XY16SC,	NAME_XY16SC,	XY16SC_COUNT,	3,	true,	1),
-			new stUnit(TYPE_XY32SK,	NAME_XY32SK,	XY32SK_COUNT,	3,	true,	4),
-			new stUnit(TYPE_XY32SC,	NAME_XY32SC,	XY32SC_COUNT,	3,	true,	4),
-			new stUnit(TYPE_AD02AH,	NAME_AD02AH,	AD02AH_COUNT,	4,	true,	1),
-			new stUnit(TYPE_AD04AH,	NAME_AD04AH,	AD04AH_COUNT,	4,	true,	4),
-			new stUnit(TYPE_DA02AH,	NAME_DA02AH,	DA02AH_COUNT,	4,	true,	1),
-			new stUnit(TYPE_DA04AH,	NAME_DA04AH,	DA04AH_COUNT,	4,	false,	4),
-			new stUnit(TYPE_HC10SK,	NAME_HC10SK,	HC10SK_COUNT,	5,	true,	8),
-			new stUnit(TYPE_PC10SK,	NAME_PC10SK,	PC10SK_COUNT,	5,	false,	4),
+			new stUnit(TYPE_X16TS,	NAME_X16TS,		X16TS_COUNT,	stUnit.CAT_IN,	true,	X16TS_S_NO),
+			new stUnit(TYPE_X32TS,	NAME_X32TS,		X32TS_COUNT,	stUnit.CAT_IN,	true,	X32TS_S_NO),
+			new stUnit(TYPE_Y08RL,	NAME_Y08RL,		Y08RL_COUNT,	stUnit.CAT_OUT,	true,	Y08RL_S_NO),
+			new stUnit(TYPE_Y16SK,	NAME_Y16SK,		Y16SK_COUNT,	stUnit.CAT_OUT,	true,	Y16SK_S_NO),
+			new stUnit(TYPE_Y16SC,	NAME_Y16SC,		Y16SC_COUNT,	stUnit.CAT_OUT,	true,	Y16SC_S_NO),
+			new stUnit(TYPE_XY08TS,	NAME_XY08TS,	XY08TS_COUNT,	stUnit.CAT_INOUT,	true,	XY08TS_S_NO),
+			new stUnit(TYPE_XY16SK,	NAME_XY16SK,	XY16SK_COUNT,	stUnit.CAT_INOUT,	true,	XY16SK_S_NO),
+			new stUnit(TYPE_XY16SC,	NAME_XY16SC,	XY16SC_COUNT,	stUnit.CAT_INOUT,	true,	XY16SC_S_NO),
+			new stUnit(TYPE_XY32SK,	NAME_XY32SK,	XY32SK_COUNT,	stUnit.CAT_INOUT,	true,	XY32SK_S_NO),
+			new stUnit(TYPE_XY32SC,	NAME_XY32SC,	XY32SC_COUNT,	stUnit.CAT_INOUT,	true,	XY32SC_S_NO),
+			new stUnit(TYPE_AD02AH,	NAME_AD02AH,	AD02AH_COUNT,	stUnit.CAT_ANALOG,	true,	AD02AH_S_NO),
+			new stUnit(TYPE_AD04AH,	NAME_AD04AH,	AD04AH_COUNT,	stUnit.CAT_ANALOG,	true,	AD04AH_S_NO),
+			new stUnit(TYPE_DA02AH,	NAME_DA02AH,	DA02AH_COUNT,	stUnit.CAT_ANALOG,	true,	DA02AH_S_NO),
+			new stUnit(TYPE_DA04AH,	NAME_DA04AH,	DA04AH_COUNT,	stUnit.CAT_ANALOG,	false,	DA04AH_S_NO),
+			new stUnit(TYPE_HC10SK,	NAME_HC10SK,	HC10SK_COUNT,	stUnit.CAT_COUNTER,	true,	HC10SK_S_NO),
+			new stUnit(TYPE_PC10SK,	NAME_PC10SK,	PC10SK_COUNT,	stUnit.CAT_COUNTER,	false,	PC10SK_S_NO),
 		};
 
 		/// <summary>コントロール画像</summary>

@@ -133,7 +133,7 @@ namespace BradeVel.Drivers.PRIVATO
       DataTypeNameColumn.TextBox.BackColor = Color.White; 
       DataTypeNameColumn.TextBox.Enabled = bEnableEdit; 
       // Member names are limited to 30 characters.
-      DataTypeNameColumn.TextBox.MaxLength = 30; 
+      DataTypeNameColumn.TextBox.MaxLength = VARFile.VAR_MEMBER_NAME_MAX; 
 
       MyDataGridTableStyle.GridColumnStyles.Add(DataTypeNameColumn); 
 

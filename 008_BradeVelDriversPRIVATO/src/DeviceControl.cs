@@ -1483,7 +1483,7 @@ namespace BradeVel.Drivers.PRIVATO
 		public void ControlInitializeVariable( string strGroup, ushort usModel, string strAddress )
 		{
 			// 拡張子ファイルから情報を取得
-			this.m_EXTFile.LoadEXTFile(m_api, 0x20);
+			this.m_EXTFile.LoadEXTFile(m_api, DriverProperty.PRIVATO_MAX_PLC_MODEL);
 			// Variable mode is left unfilled when the variable file fails to load or has no
 			// entries or worksheets, and then DoDataExchangeVariable returns -1 because
 			// m_TblVAREntryIndex is empty.

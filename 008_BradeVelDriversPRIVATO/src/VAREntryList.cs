@@ -736,7 +736,7 @@ namespace BradeVel.Drivers.PRIVATO
 			{
 				// A new file name must have no leading or trailing white space and must be 1 to 32
 				// characters long.
-				if(string.Compare(tbVarFileName.Text, tbVarFileName.Text.Trim()) != 0 || tbVarFileName.Text.Length == 0 || tbVarFileName.Text.Length > 32)
+				if(string.Compare(tbVarFileName.Text, tbVarFileName.Text.Trim()) != 0 || tbVarFileName.Text.Length == 0 || tbVarFileName.Text.Length > MachineSIOControl.EDIT_EXT_FILE_NAME_MAX)
 				{
 					MessageBox.Show(this.FindForm(), m_rmString.GetString("VAR_MSG_FILE_NAME_TOO_LONG"), m_rmString.GetString("VAR_TITLE_FILE_NAME_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					tbVarFileName.Focus();
@@ -2598,7 +2598,7 @@ namespace BradeVel.Drivers.PRIVATO
 		private void VAREntryList_Load(object sender, System.EventArgs e)
 		{
 			LoadWorkSheetList();
-			cbListType.SelectedIndex = 0;
+			cbListType.SelectedIndex = VARIABLE_LIST;
 			return;
 		}
 

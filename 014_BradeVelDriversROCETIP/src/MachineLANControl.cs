@@ -516,7 +516,7 @@ namespace BradeVel.Drivers.ROC_ETIP
 					ushort i;
 					// Models 4 to 35 are the user tag files; a file with a name but a reference
 					// count below 1 is no longer used by any node.
-					for( i = 4; i < 36; i++ )
+					for( i = EXTFile.FIRST_MODEL; i <= EXTFile.LAST_MODEL; i++ )
 					{
 						m_EXTFile.GetEXTModelInfo(i, out strName, out count);
 						if( strName != null && strName.Length > 0 && count < 1 )
@@ -531,7 +531,7 @@ namespace BradeVel.Drivers.ROC_ETIP
 						if( MessageBox.Show(strMessage, m_MyrmString.GetString("IOI_TITLE_DELETE_FILE"), 
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes )
 						{
-							for( i = 4; i < 36; i++ )
+							for( i = EXTFile.FIRST_MODEL; i <= EXTFile.LAST_MODEL; i++ )
 							{
 								m_EXTFile.GetEXTModelInfo(i, out strName, out count);
 								if( strName != null && strName.Length > 0 && count < 1 )
@@ -599,13 +599,13 @@ namespace BradeVel.Drivers.ROC_ETIP
 			{
 				// The tag files must be loaded before the model is read, so the file list and
 				// reference counts exist for DDX_IOIFileList.
-				m_EXTFile.LoadEXTFile(m_api, 35);
+				m_EXTFile.LoadEXTFile(m_api, EXTFile.LAST_MODEL);
 				string strModel = (string)this.m_api[string.Format("[node],{0}", "model")];
 				// The stored model must be a decimal ushort string; any other value makes
 				// ushort.Parse throw.
 				this.m_CurModel = ushort.Parse(strModel);
 				this.m_InitModel = m_CurModel;
-				if( m_CurModel < 4 )
+				if( m_CurModel < EXTFile.FIRST_MODEL )
 					this.DDX_Combo(bSave, this.cbPlcSeries, string.Format("[node],{0}", "model")
 						, new string[]{"0", "1", "2", "3"});
 				else
@@ -695,7 +695,7 @@ namespace BradeVel.Drivers.ROC_ETIP
 		{
 			// Built-in models have no tag file, so tracking is left off and empty lists are stored
 			// so later Length checks do not fail on null.
-			if( m_CurModel < 4 )
+			if( m_CurModel < EXTFile.FIRST_MODEL )
 			{
 				this.m_InUseAddressList  = new BradeVel.BaseClasses.EditDriver.AddressInformation[0];
 				this.m_InUseIsCurrentList= new bool[0];
@@ -710,7 +710,7 @@ namespace BradeVel.Drivers.ROC_ETIP
 
 			for( int i = 0; i < informations.Length; i++ )
 			{
-				if( informations[i].Model < 4 )
+				if( informations[i].Model < EXTFile.FIRST_MODEL )
 				{
 					// "-" marks addresses on built-in models so renaming skips them.
 					this.m_InUseTagList[i] = "-"; 
@@ -760,7 +760,7 @@ namespace BradeVel.Drivers.ROC_ETIP
 			{
 				// Leaving a tag-file model for a built-in series drops the reference held on the
 				// old tag file.
-				if( m_CurModel >= 4 )
+				if( m_CurModel >= EXTFile.FIRST_MODEL )
 				{
 					m_EXTFile.ReleaseModel(m_CurModel);
 					this.m_CurModel = (ushort)this.cbPlcSeries.SelectedIndex;
@@ -771,7 +771,7 @@ namespace BradeVel.Drivers.ROC_ETIP
 			// tag-file series, so the old selection is restored.
 			if( !this.m_bEnableEdit && this.cbPlcSeries.SelectedIndex >= 4 )
 			{
-				if( this.m_CurModel < 4 )
+				if( this.m_CurModel < EXTFile.FIRST_MODEL )
 				{
 					MessageBox.Show(string.Format(m_MyrmString.GetString("IOI_MSG_CANNOT_CREATE_IOI")
 						, this.cbPlcSeries.SelectedItem.ToString())
@@ -835,7 +835,7 @@ namespace BradeVel.Drivers.ROC_ETIP
 					this.btEdit.Enabled = false;
 					this.btImport.Focus();
 				}
-				else if( this.m_CurModel < 4 )
+				else if( this.m_CurModel < EXTFile.FIRST_MODEL )
 				{
 					this.cbIOIFile.SelectedIndex = -1;
 					this.btImport.Focus();
@@ -892,7 +892,7 @@ namespace BradeVel.Drivers.ROC_ETIP
 			// listed in the same ascending order LoadIOIFileList uses, and stops once every listed
 			// file has a number.
 			string[] items = new string[idxMax];
-			for( int c = 4; c < 36; c++ )
+			for( int c = EXTFile.FIRST_MODEL; c <= EXTFile.LAST_MODEL; c++ )
 			{
 				if( m_EXTFile.IsValidModel(c) )
 					items[i++] = c.ToString();
@@ -923,7 +923,7 @@ namespace BradeVel.Drivers.ROC_ETIP
 			cbIOIFile.Items.Clear();
 			string tagName;
 			
-			for( int i = 4; i < 36; i++ )
+			for( int i = EXTFile.FIRST_MODEL; i <= EXTFile.LAST_MODEL; i++ )
 			{
 				tagName = m_EXTFile.GetModelName(i);
 				if( tagName != null && tagName.Length > 0 )
@@ -1114,7 +1114,7 @@ namespace BradeVel.Drivers.ROC_ETIP
 			string strName;
 			int count;
 			ushort i, idxCurModel = 0;
-			for( i = 4; i < 36; i++ )
+			for( i = EXTFile.FIRST_MODEL; i <= EXTFile.LAST_MODEL; i++ )
 			{
 				this.m_EXTFile.GetEXTModelInfo(i, out strName, out count);
 				if( strName == (string)this.cbIOIFile.SelectedItem )

@@ -435,12 +435,12 @@ namespace norlatia.CoBrickWrappers.CatalogEditor
 				// Numbers are shown as uppercase hex without a prefix; for example, 418 becomes
 				// "1A2". Tag keeps the EDSInformation that the other handlers cast back. Any
 				// exception is swallowed, and the row is then left out.
-				row.Cells[0].Value = lInfo.bstrProductName;
-				row.Cells[1].Value = lInfo.dwProductNumber.ToString("X");
-				row.Cells[2].Value = lInfo.bstrVendorName;
-				row.Cells[3].Value = lInfo.dwVendorNumber.ToString("X");
-				row.Cells[4].Value = lInfo.dwRevisionNumber.ToString("X");
-				row.Cells[5].Value = lInfo.bstrDeviceCatalogKey;
+				row.Cells[COL_PROD_NAME].Value = lInfo.bstrProductName;
+				row.Cells[COL_PROD_NUM].Value = lInfo.dwProductNumber.ToString("X");
+				row.Cells[COL_VEND_NAME].Value = lInfo.bstrVendorName;
+				row.Cells[COL_VEND_NUM].Value = lInfo.dwVendorNumber.ToString("X");
+				row.Cells[COL_REV_NUM].Value = lInfo.dwRevisionNumber.ToString("X");
+				row.Cells[COL_CATA_KEY].Value = lInfo.bstrDeviceCatalogKey;
 				row.Tag = pInfo;
 				m_RegisteredEDS.Rows.Add(row);
 				m_Devices.Add(lInfo.bstrDeviceCatalogKey);

@@ -90,7 +90,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
         public void InitializeObject1F80()
         {
             ObjectIndex coObjectIndex;
-            coObjectIndex.dwMainIndex   = 0x1F80;
+            coObjectIndex.dwMainIndex   = Defines.NMT_MASTER_INDEX;
             coObjectIndex.dwSubIndex    = 0;
             string  strObjectValue;
             // The value comes back as text; an empty string is treated as zero below.
@@ -107,7 +107,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
 
                 // No changing here yet:
                 // IODrvr-controller does not support indivdual node guarding.
-                ulNewObjectValue = (uint)(0x07);
+                ulNewObjectValue = Defines.NMT_MASTER_INIT_VALUE;
 
                 // Always writes 0x07 (bits 0 to 2 set), whatever was parsed above; the parse only
                 // decides which path reaches the write.
@@ -117,7 +117,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
             {
                 // Parse failures fall back to the same 0x07, so the object is always set after
                 // this method.
-                m_ThisNode.SetObjectValui(coObjectIndex, 0x07);
+                m_ThisNode.SetObjectValui(coObjectIndex, Defines.NMT_MASTER_INIT_VALUE);
             }
         }
         #region  Private methods

@@ -74,14 +74,14 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
         {
             // Sub-index 0 of object 0x1011 holds the number of options; it is capped at 127.
             m_NumRestoreOptions = (uint)(pObject.p_DefaultObjValueUINT);
-            if (m_NumRestoreOptions > 127)
+            if (m_NumRestoreOptions > Defines.MAX_RESTORE_MODE)
             {
-                m_NumRestoreOptions = 127;
+                m_NumRestoreOptions = Defines.MAX_RESTORE_MODE;
             }
             // Only sub-indices that really exist are kept, so the list can have gaps.
             for (uint subIdx = 1; subIdx <= m_NumRestoreOptions; subIdx++)// The minimum is 1, not 0
             {
-                CANObjectWrapper tempObject = m_Owner.GetCANObject(0x1011, (byte)subIdx);
+                CANObjectWrapper tempObject = m_Owner.GetCANObject(Defines.DEVICE_RESTORE_OBJECT, (byte)subIdx);
                 if (tempObject.IsValid)
                 {
                     SubIndex subInd;
@@ -108,7 +108,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
                 return;
             }
             // The master's object 0x1F8A keeps one entry per node, with the node ID as sub-index.
-            CANObjectWrapper cobCANObject = pMaster.GetCANObject(0x1F8A, (byte)m_Owner.p_NodeID);
+            CANObjectWrapper cobCANObject = pMaster.GetCANObject(Defines.RESTORE_BEHAVIOR_INDEX, (byte)m_Owner.p_NodeID);
             if (cobCANObject.IsValid)
             {
                 uint restoreOption = (uint)(cobCANObject.p_ObjValui);
@@ -145,7 +145,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
         /// <param name="pMaster">The owning master object</param>
         private void SetNoRestoreOption(MasterNodeWrapper pMaster)
         {
-            CANObjectWrapper cobCANObject = pMaster.GetCANObject(0x1F8A /* index */, (byte)m_Owner.p_NodeID /* subindex */);
+            CANObjectWrapper cobCANObject = pMaster.GetCANObject(Defines.RESTORE_BEHAVIOR_INDEX, (byte)m_Owner.p_NodeID /* subindex */);
             if (cobCANObject.IsValid)
             {
                 cobCANObject.p_ObjValue = "0"; // Reset to "no action"
@@ -163,7 +163,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
         /// </summary>
         public void SetDCF(MasterNodeWrapper pMaster)
         {
-            CANObjectWrapper cobCANObject = pMaster.GetCANObject(0x1F8A /* index */, (byte)m_Owner.p_NodeID /* subindex */);
+            CANObjectWrapper cobCANObject = pMaster.GetCANObject(Defines.RESTORE_BEHAVIOR_INDEX, (byte)m_Owner.p_NodeID /* subindex */);
             if (cobCANObject.IsValid)
             {
                 cobCANObject.p_ObjValue = m_RestoreSetting.ToString();
@@ -171,7 +171,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
         }
         public void Init(MasterNodeWrapper pMaster)
         {
-            CANObjectWrapper pObject = m_Owner.GetCANObject(0x1011 /* index */, 0 /* subindex */);
+            CANObjectWrapper pObject = m_Owner.GetCANObject(Defines.DEVICE_RESTORE_OBJECT, 0 /* subindex */);
             // A missing 0x1011 object or a count of 0 means the node offers no restore options, so
             // the stored setting is reset to 0.
             if (pObject.IsValid && (pObject.p_ObjValui != 0))

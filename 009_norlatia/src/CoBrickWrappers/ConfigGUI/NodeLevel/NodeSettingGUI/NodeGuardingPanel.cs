@@ -37,8 +37,8 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.NodeSettingGUI
 			m_NodeGuardInfo = m_Owner.p_NodeGuardInfo;
 			// Fixed preset applied on every switch to node guarding: guard time 200 and life-time
 			// factor 2.
-			m_NodeGuardInfo.dwGuardTime = 200;
-			m_NodeGuardInfo.dwLifeTimeFactor = 2;
+			m_NodeGuardInfo.dwGuardTime = Defines.GUARDTIME_DEFAULT;
+			m_NodeGuardInfo.dwLifeTimeFactor = Defines.LIFETIME_FACTOR_DEFAULT;
 			try
 			{
 				m_Owner.p_NodeGuardInfo = m_NodeGuardInfo;
@@ -80,11 +80,11 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.NodeSettingGUI
 
 			// Objects 0x100C and 0x100D supply each box's limits. When an object is invalid, the
 			// designer limits stay in force.
-			CoBrickWrappers.Misc.CANObjectWrapper  temp = m_Owner.GetCANObject(0x100C,0);
+			CoBrickWrappers.Misc.CANObjectWrapper  temp = m_Owner.GetCANObject(Defines.GUARD_TIME,0);
 			if( temp.IsValid )
 				temp.SetNumericUpDownMinMax(m_GuardTime);
 
-			temp = m_Owner.GetCANObject(0x100D,0);
+			temp = m_Owner.GetCANObject(Defines.LIFETIME_FACTOR,0);
 			if( temp.IsValid )
 				temp.SetNumericUpDownMinMax(m_LifeTimeFactor);
 

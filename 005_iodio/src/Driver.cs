@@ -55,8 +55,8 @@ namespace iodio
 		{
 			if (bytes.Length < BINARY_LENGTH)
 			{
-				id = (int)0;
-				index = (int)0;
+				id = 0;
+				index = 0;
 				nInType = eIoVarType.IO_UNKNOWN;
 				nOutType = eIoVarType.IO_UNKNOWN;
 				nMaintenance = 0;
@@ -64,15 +64,15 @@ namespace iodio
 			else
 			{
 				// Only the top bit is kept, so id reads back as 0 or 128 and not as a small index.
-				id = (int)(((int)bytes[0] & 0x80));
-				index = (int)nIndex;
+				id = (int)bytes[0] & 0x80;
+				index = nIndex;
 				// Any set bit under mask 0x18 selects the word type; bit 0x08 is the one GetBytes
 				// writes.
-				nInType = (int)((int)bytes[0] & 0x18) == 0 ? eIoVarType.IO_BOOL : eIoVarType.IO_UINT;
+				nInType = ((int)bytes[0] & 0x18) == 0 ? eIoVarType.IO_BOOL : eIoVarType.IO_UINT;
 				// Any set bit under mask 0x06 selects the word type; bit 0x02 is the one GetBytes
 				// writes.
-				nOutType = (int)((int)bytes[0] & 0x06) == 0 ? eIoVarType.IO_BOOL : eIoVarType.IO_UINT;
-				nMaintenance = (int)((int)bytes[0] & 0x01);
+				nOutType = ((int)bytes[0] & 0x06) == 0 ? eIoVarType.IO_BOOL : eIoVarType.IO_UINT;
+				nMaintenance = (int)bytes[0] & 0x01;
 			}
 		}
 
@@ -100,7 +100,7 @@ namespace iodio
 
 		public override int Level
 		{
-			get { return (int)0; }
+			get { return 0; }
 		}
 
 		public void Initialize(int nIndex)

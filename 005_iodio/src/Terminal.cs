@@ -55,20 +55,20 @@ namespace iodio
 				index = 0;
 				DevOffset = 0;
 				BitNo = 0;
-				varid = (int)0xffff;
+				varid = 0xffff;
 				vartype = eIoVarType.IO_UNKNOWN;
 				iotype = eIoInOutType.IO_UNKNOWN;
 			}
 			else
 			{
 				this.id = (int)bytes[0];
-				this.index = (int)nIndex;
+				this.index = nIndex;
 
 				// Offsets and var ids are 16-bit little-endian, low byte first, so 0x0102 reads
 				// from bytes 02 01.
-				this.DevOffset = (int)(((int)bytes[2] << 8) | (int)bytes[1]);
+				this.DevOffset = ((int)bytes[2] << 8) | (int)bytes[1];
 				this.BitNo = (int)bytes[3];
-				this.varid = (int)(((int)bytes[5] << 8) | (int)bytes[4]);
+				this.varid = ((int)bytes[5] << 8) | (int)bytes[4];
 				this.vartype = (((int)bytes[6] & 0x02) == 0x02) ? eIoVarType.IO_UINT : eIoVarType.IO_BOOL;
 				this.iotype = (((int)bytes[6] & 0x01) == 0x01) ? eIoInOutType.IO_OUTPUT : eIoInOutType.IO_INPUT;
 			}
@@ -96,7 +96,7 @@ namespace iodio
 
 		public override int Level
 		{
-			get { return (int)1; }
+			get { return 1; }
 		}
 
 		const string TRM_IN_NAME = "I";
@@ -218,7 +218,7 @@ namespace iodio
 		{
 			get
 			{
-				return (int)id;
+				return id;
 			}
 			set
 			{
@@ -230,7 +230,7 @@ namespace iodio
 		{
 			get
 			{
-				return (int)varid;
+				return varid;
 			}
 			set
 			{
@@ -242,7 +242,7 @@ namespace iodio
 		{
 			get
 			{
-				return (bool)true;
+				return true;
 			}
 		}
 

@@ -545,7 +545,7 @@ namespace iofn
 			gtabPage = parentControl;
 			// The page is given the parent control, this manager and the tree. Clear later empties
 			// gtabPage, which must be the same parent.
-			setupPage = new SetupPage((Control)parentControl,this,rootNode);
+			setupPage = new SetupPage(parentControl,this,rootNode);
 			setupPage.RootNode=rootNode;
 			return true;
 		}

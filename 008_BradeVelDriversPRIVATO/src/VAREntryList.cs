@@ -1178,7 +1178,7 @@ namespace BradeVel.Drivers.PRIVATO
 			{
 				return;
 			}
-			if((int) trSelectedNode.Tag < 0 || (int) trSelectedNode.Tag > (int) m_VARFile.m_WorkSheetCount)
+			if((int) trSelectedNode.Tag < 0 || (int) trSelectedNode.Tag > m_VARFile.m_WorkSheetCount)
 			{
 				return;
 			}
@@ -1230,7 +1230,7 @@ namespace BradeVel.Drivers.PRIVATO
 			m_VARFile.m_WorkSheetCount--;
 			VarWorksheet[] stNewWorksheetList = new VarWorksheet[m_VARFile.m_WorkSheetCount];
 			int k = 0;
-			for(int j = 0; j < (int) m_VARFile.m_WorkSheetCount; j++)
+			for(int j = 0; j < m_VARFile.m_WorkSheetCount; j++)
 			{
 				if(k == iIndex)
 				{
@@ -2258,9 +2258,9 @@ namespace BradeVel.Drivers.PRIVATO
 			VAREntryForSort[] stTempVarSort = new VAREntryForSort[stVAREntryList.Length];
 
 			int nIndex = 0;
-			for (int i = 0; i < (int) stVAREntryList.Length; i++)
+			for (int i = 0; i < stVAREntryList.Length; i++)
 			{
-				if ( (int) stVAREntryList[i].m_usWorkSheet == (int) cbWorksheet.SelectedIndex)
+				if ( (int) stVAREntryList[i].m_usWorkSheet == cbWorksheet.SelectedIndex)
 				{
 					stTempVarSort[nIndex].m_strVarName = stVAREntryList[i].m_strVarName;
 					stTempVarSort[nIndex].m_iIndex = i;
@@ -2307,7 +2307,7 @@ namespace BradeVel.Drivers.PRIVATO
 			{
 				return;
 			}
-			for (int i = 0; i < (int) st_WorksheetList.Length; i++)
+			for (int i = 0; i < st_WorksheetList.Length; i++)
 			{
 				string strWorksheetDisplay = "";
 				if (st_WorksheetList[i].m_strConfigurationName != "")
@@ -2334,7 +2334,7 @@ namespace BradeVel.Drivers.PRIVATO
 			{
 				return;
 			}
-			for(int i = m_VARFile.m_StandardDataTypesCount; i < (int) st_DataTypeList.Length; i++)
+			for(int i = m_VARFile.m_StandardDataTypesCount; i < st_DataTypeList.Length; i++)
 			{
 				if (st_DataTypeList[i].m_usArraySize != 0 && !bArray)
         			continue;
@@ -2446,7 +2446,7 @@ namespace BradeVel.Drivers.PRIVATO
 		/// </summary>
 		private void EditWorksheet(TreeNode trSelectedNode)
 		{
-			if((int) trSelectedNode.Tag < 0 || (int) trSelectedNode.Tag > (int) m_VARFile.m_WorkSheetCount)
+			if((int) trSelectedNode.Tag < 0 || (int) trSelectedNode.Tag > m_VARFile.m_WorkSheetCount)
 			{
 				return;
 			}

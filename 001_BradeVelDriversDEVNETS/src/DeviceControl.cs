@@ -88,22 +88,22 @@ namespace BradeVel.Drivers.DEV_NETS
 			{
 				case "guidsystemdevice":	// System Device Combobox
 					Combo.Items.Add("I");
-					m_Tbl[(int)0x0084] = "I";	// 0x0084(132)
+					m_Tbl[0x0084] = "I";	// 0x0084(132)
 					break;
 
 				case "guibitdevice":	// Bit Device Combobox
 					SetSeparator(".");
 					Combo.Items.Add("I");
 					Combo.Items.Add("O");
-					m_Tbl[(int)0x0084] = "I";	// 0x0084(132)
-					m_Tbl[(int)0x0085] = "O";	// 0x0085(133)
+					m_Tbl[0x0084] = "I";	// 0x0084(132)
+					m_Tbl[0x0085] = "O";	// 0x0085(133)
 					break;
 
 				case "guiworddevice":	// Word Device Combobox
 					Combo.Items.Add("I");
 					Combo.Items.Add("O");
-					m_Tbl[(int)0x0084] = "I";	// 0x0084(132)
-					m_Tbl[(int)0x0085] = "O";	// 0x0085(133)
+					m_Tbl[0x0084] = "I";	// 0x0084(132)
+					m_Tbl[0x0085] = "O";	// 0x0085(133)
 					break;
 			}
 		}

@@ -1369,7 +1369,7 @@ namespace ioexm
                    // groups; each time a module does not fit, 100 is added and the group restarts
                    // with that module. Example: times 43, 43, 27 give 43 in the first group, then
                    // 43+27=70 in the second, so 100 was added once.
-                   wkTime = (int)st.scan_time;
+                   wkTime = st.scan_time;
                    // 全体のスキャンタイム + モジュールのスキャンタイム <= 81ms
                    if(m_CheckError_time + wkTime <= SCAN_TIME_MAX)
                    {

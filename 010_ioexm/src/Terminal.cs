@@ -150,7 +150,7 @@ namespace ioexm {
 			vartype		= ((bytes[6] & 0x06) == 0) ? eIoVarType.IoVar_Bit : eIoVarType.IoVar_Pad;
 			iotype		= ((bytes[6] & 0x01) == 0) ? eIoInOutType.Input : eIoInOutType.Output;
 			// Bit 6 of the flag byte holds the disabled flag as 0 or 1.
-			disable		= (int)((bytes[6] & 0x40)>>6);
+			disable		= (bytes[6] & 0x40)>>6;
 		}
 		else
 		{

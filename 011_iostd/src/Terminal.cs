@@ -528,47 +528,47 @@ namespace iostd
                                 {
                                     // CH1
                                     case 0:
-                                        nFunc = (int)drv.nGpFunc1;
-                                        strDrvName = DispDat[(int)drv.CHidx][0].FuncNo2Attr(drv.nGpFunc1).sTansi;
+                                        nFunc = drv.nGpFunc1;
+                                        strDrvName = DispDat[drv.CHidx][0].FuncNo2Attr(drv.nGpFunc1).sTansi;
                                         break;
                                     // CH2
                                     case 1:
-                                        nFunc = (int)drv.nGpFunc2;
+                                        nFunc = drv.nGpFunc2;
                                         // 16ch
                                         if (drv.nChannel == IodManager.CH_NONE)
                                         {
                                             // With 16 channels, CH2 takes its name from its own
                                             // column. Otherwise it reuses CH1's name and function.
-                                            strDrvName = DispDat[(int)drv.CHidx][1].FuncNo2Attr(drv.nGpFunc2).sTansi;
+                                            strDrvName = DispDat[drv.CHidx][1].FuncNo2Attr(drv.nGpFunc2).sTansi;
                                         }
                                         else
                                         {
-                                            strDrvName = DispDat[(int)drv.CHidx][0].FuncNo2Attr(drv.nGpFunc1).sTansi;
+                                            strDrvName = DispDat[drv.CHidx][0].FuncNo2Attr(drv.nGpFunc1).sTansi;
                                         }
                                         break;
                                     // CH3
                                     case 2:
-                                        nFunc = (int)drv.nGpFunc3;
-                                        strDrvName = DispDat[(int)drv.CHidx][2].FuncNo2Attr(drv.nGpFunc3).sTansi;
+                                        nFunc = drv.nGpFunc3;
+                                        strDrvName = DispDat[drv.CHidx][2].FuncNo2Attr(drv.nGpFunc3).sTansi;
                                         break;
                                     // CH4
                                     case 3:
-                                        nFunc = (int)drv.nGpFunc4;
+                                        nFunc = drv.nGpFunc4;
                                         // With 19 channels, CH4 reuses CH3's name and function
                                         // instead of its own column.
                                         if (drv.nChannel == IodManager.CH_BOTH)
                                         {
-                                            strDrvName = DispDat[(int)drv.CHidx][2].FuncNo2Attr(drv.nGpFunc3).sTansi;
+                                            strDrvName = DispDat[drv.CHidx][2].FuncNo2Attr(drv.nGpFunc3).sTansi;
                                         }
                                         else
                                         {
-                                            strDrvName = DispDat[(int)drv.CHidx][3].FuncNo2Attr(drv.nGpFunc4).sTansi;
+                                            strDrvName = DispDat[drv.CHidx][3].FuncNo2Attr(drv.nGpFunc4).sTansi;
                                         }
                                         break;
                                 }
 
                                 // 入力タイプを取得
-                                Atter = DispDat[(int)drv.CHidx][dwk].FuncNo2Attr(nFunc);
+                                Atter = DispDat[drv.CHidx][dwk].FuncNo2Attr(nFunc);
 
                                 // 入力アトリビュートの不整合チェック
                                 if ((this.ID % 2 == 0 && Atter.in1 != 1) ||
@@ -595,24 +595,24 @@ namespace iostd
                                 {
                                     // CH1
                                     case 0:
-                                        nFunc = (int)drv.nGpFunc1;
+                                        nFunc = drv.nGpFunc1;
                                         break;
                                     // CH2
                                     case 1:
-                                        nFunc = (int)drv.nGpFunc2;
+                                        nFunc = drv.nGpFunc2;
                                         break;
                                     // CH3
                                     case 2:
-                                        nFunc = (int)drv.nGpFunc3;
+                                        nFunc = drv.nGpFunc3;
                                         break;
                                     // CH4
                                     case 3:
-                                        nFunc = (int)drv.nGpFunc4;
+                                        nFunc = drv.nGpFunc4;
                                         break;
                                 }
 
                                 // 出力タイプを取得
-                                Atter = DispDat[(int)drv.CHidx][dwk].FuncNo2Attr(nFunc);
+                                Atter = DispDat[drv.CHidx][dwk].FuncNo2Attr(nFunc);
 
                                 // 出力アトリビュートの不整合チェック
                                 if (Atter.out1 != 2)

@@ -1018,39 +1018,39 @@ namespace BradeVel.Drivers.YAS_MPES
 			{
 				case "guidsystemdevice":
 					ComboDeviceType.Items.Add("MW");
-					m_Tbl[(int)0]="MW";					
+					m_Tbl[0]="MW";					
 					break;
 
 				case "guibitdevice":
 					ComboDeviceType.Items.Add("MB");
-					m_Tbl[(int)0]="MB";					
+					m_Tbl[0]="MB";					
 					ComboDeviceType.Items.Add("SB");
-					m_Tbl[(int)0x80]="SB";					
+					m_Tbl[0x80]="SB";					
 					ComboDeviceType.Items.Add("IB");
-					m_Tbl[(int)0x01]="IB";					
+					m_Tbl[0x01]="IB";					
 					ComboDeviceType.Items.Add("OB");
-					m_Tbl[(int)0x81]="OB";					
+					m_Tbl[0x81]="OB";					
 					break;
 					
 				case "guiworddevice":
 					ComboDeviceType.Items.Add("MW");
-					m_Tbl[(int)0]="MW";					
+					m_Tbl[0]="MW";					
 					ComboDeviceType.Items.Add("SW");
-					m_Tbl[(int)0x80]="SW";					
+					m_Tbl[0x80]="SW";					
 					ComboDeviceType.Items.Add("IW");
-					m_Tbl[(int)0x01]="IW";					
+					m_Tbl[0x01]="IW";					
 					ComboDeviceType.Items.Add("OW");
-					m_Tbl[(int)0x81]="OW";
+					m_Tbl[0x81]="OW";
 					// The extra communication types are offered only when this status value is
 					// "1".
 					if(m_api["YAS_MPES_STATUS_ALARMCODE"].ToString() == "1")
 					{
 						ComboDeviceType.Items.Add("COM_I/O_S");
-							m_Tbl[(int)0x60] = "COM_I/O_S";
+							m_Tbl[0x60] = "COM_I/O_S";
 						ComboDeviceType.Items.Add("COM_S");
-							m_Tbl[(int)0x61] = "COM_S";
+							m_Tbl[0x61] = "COM_S";
 						ComboDeviceType.Items.Add("SDA");
-							m_Tbl[(int)0x62] = "SDA";
+							m_Tbl[0x62] = "SDA";
 					}
 					break;
 			}	

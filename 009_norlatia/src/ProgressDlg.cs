@@ -123,7 +123,7 @@ namespace norlatia . CoBrickWrappers . ConfigGUI
 
 		public void		PerformStep	( object sender , Int32 e )
 		{
-			Step		pStep	= new Step ( ( ) => m_Progress . Value = ( int ) (e) ) ;
+			Step		pStep	= new Step ( ( ) => m_Progress . Value = e ) ;
 			
 			m_Progress . Invoke ( pStep ) ;
 		}

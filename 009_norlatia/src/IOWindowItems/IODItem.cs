@@ -117,7 +117,7 @@ namespace norlatia.IOWindowItems
 			pNode.p_IODNodeData = this;
 
 			m_Caption = m_ConfigToolNode.p_NodeName;
-			m_LvlInfo = (LvlInfo)m_ConfigToolNode.p_LvlInfo;
+			m_LvlInfo = m_ConfigToolNode.p_LvlInfo;
 			// Runs last, because implementations may rely on the node, caption and LvlInfo set
 			// above.
 			SyncToConfigToolNode();  // virtual

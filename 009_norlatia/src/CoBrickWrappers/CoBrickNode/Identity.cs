@@ -141,7 +141,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
 			//上位にデータがある。
 			if(m_HasIdentity[0] && m_CheckIdentity[0])
 			{
-				pMaster.p_ComObj.SetObjectValui(objIndex, (uint)m_CurrentIdentity[0]);
+				pMaster.p_ComObj.SetObjectValui(objIndex, m_CurrentIdentity[0]);
 			}
 			else
 			{
@@ -158,7 +158,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
 					if(m_CheckIdentity[idx])
 					{
 						// The current value, as edited or uploaded, is written for entries 1 to 3.
-						pMaster.p_ComObj.SetObjectValui(objIndex, (uint)m_CurrentIdentity[idx]);
+						pMaster.p_ComObj.SetObjectValui(objIndex, m_CurrentIdentity[idx]);
 					}
 					else
 					{

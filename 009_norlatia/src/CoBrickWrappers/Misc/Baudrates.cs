@@ -32,7 +32,7 @@ namespace norlatia.CoBrickWrappers.Misc
 			foreach( Baudrate temp in m_Baudrates )
 			{
 				if( temp.Code == bCode ){
-					return (Baudrate)temp;
+					return temp;
 				}
 			}
 			return m_Baudrates[(int)BaudRateCode.e_500k] as Baudrate;
@@ -48,7 +48,7 @@ namespace norlatia.CoBrickWrappers.Misc
             {
                 if (temp.Value == usValue)
                 {
-                    return (Baudrate)temp;
+                    return temp;
                 }
             }
             return m_Baudrates[(int)BaudRateCode.e_500k] as Baudrate;

@@ -37,12 +37,12 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.NodeSettingGUI
 				UpdateData();
 				// The panel is enabled only while the parent PDO is enabled. For a static mapping
 				// object under a semi-static PDO, the object's own enabled flag must also be true.
-				if(((norlatia.CoBrickWrappers.CoBrickNode.MappedObjectWrapper)m_Obj).p_Parent is CoBrickNode.SemiStaticPDOWrapper && 
-				   ((norlatia.CoBrickWrappers.CoBrickNode.MappedObjectWrapper)m_Obj) is CoBrickNode.StaticMappingObjectWrapper)
-					this.Enabled = ((CoBrickNode.StaticMappingObjectWrapper)((norlatia.CoBrickWrappers.CoBrickNode.MappedObjectWrapper)m_Obj)).p_IsEnabled &
-						(((norlatia.CoBrickWrappers.CoBrickNode.MappedObjectWrapper)m_Obj).p_Parent as CoBrickNode.PDOWrapper).p_Enabled;
+				if(m_Obj.p_Parent is CoBrickNode.SemiStaticPDOWrapper && 
+				   m_Obj is CoBrickNode.StaticMappingObjectWrapper)
+					this.Enabled = ((CoBrickNode.StaticMappingObjectWrapper)m_Obj).p_IsEnabled &
+						(m_Obj.p_Parent as CoBrickNode.PDOWrapper).p_Enabled;
 				else
-					this.Enabled = (((norlatia.CoBrickWrappers.CoBrickNode.MappedObjectWrapper)m_Obj).p_Parent as CoBrickNode.PDOWrapper).p_Enabled ;
+					this.Enabled = (m_Obj.p_Parent as CoBrickNode.PDOWrapper).p_Enabled ;
 			}
 		}
 		#region Private events

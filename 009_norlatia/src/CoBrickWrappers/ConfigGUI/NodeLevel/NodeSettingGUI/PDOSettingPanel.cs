@@ -34,7 +34,7 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.NodeSettingGUI
         /// </summary>
         public ParametersPanel p_IOConfig
         {
-            set { m_IOConfig = (ParametersPanel)value; }
+            set { m_IOConfig = value; }
         }
 
         /// <summary>

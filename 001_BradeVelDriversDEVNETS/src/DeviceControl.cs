@@ -118,8 +118,7 @@ namespace BradeVel.Drivers.DEV_NETS
 			{
 				return 0xFFFFFFFF;
 			}
-			object ModelObj = m_api["dev,model"];
-			ushort ModelU16 = Convert.ToUInt16(ModelObj);
+			ushort ModelU16 = Convert.ToUInt16(m_api["dev,model"]);
 
 			if (bSave) 
 			{

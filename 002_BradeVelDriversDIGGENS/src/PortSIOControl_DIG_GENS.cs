@@ -28,8 +28,7 @@ namespace BradeVel.Drivers.DIG_GENS
 			// Replace the inherited speed list. Its order must match the codes passed to DDX_Combo
 			// in DoDataExchange.
 			cb.Items.Clear();
-			ComboBox.ObjectCollection cbc = cb.Items;
-			cbc.AddRange(new object[] {												// ꗗɃT|[gIȒlǉ
+			cb.Items.AddRange(new object[] {												// ꗗɃT|[gIȒlǉ
 			"2400",
 			"4800",
 			"9600",

@@ -136,8 +136,7 @@ namespace BradeVel.BaseClasses.EditDriver
 		private void AddAddressString(string strAdd)
 		{
 			int		nStart	= EditAddress.SelectionStart;
-			string	strTmp	= EditAddress.Text.Remove(nStart, EditAddress.SelectionLength).Insert(nStart, strAdd);
-			EditAddress.Text	= strTmp;
+			EditAddress.Text	= EditAddress.Text.Remove(nStart, EditAddress.SelectionLength).Insert(nStart, strAdd);
 			EditAddress.Select(nStart + strAdd.Length, 0);
 			EditAddress.Focus();
 		}

@@ -35,8 +35,7 @@ namespace BradeVel.Drivers.MITFXCPU {
       Button b = (Button)ControlGet("bnDefault");
       // Moves the default button to the bottom-right corner: x = control width minus button width,
       // y = control height minus button height.
-      Point p = new Point(this.Size.Width -b.Size.Width, this.Size.Height - b.Size.Height);
-      b.Location = p;
+      b.Location = new Point(this.Size.Width -b.Size.Width, this.Size.Height - b.Size.Height);
     }
     protected override void Dispose( bool disposing ) {
       if( disposing ) {
@@ -198,8 +197,7 @@ namespace BradeVel.Drivers.MITFXCPU {
       return 0x00000000;
     }
     override public BradeVel.BaseClasses.EditDriver.VccControl NewVccControl() {
-      MITFXCPU_VccControl vcc = new MITFXCPU_VccControl();
-      return vcc;
+      return new MITFXCPU_VccControl();
     }
   }
 }

@@ -2008,9 +2008,7 @@ namespace BradeVel.Drivers.PRIVATO
 				stNode.Tag = stSubItem.m_usDataType;
 
 				// ToolTip情報書き込み
-				string strToolTip;
-				strToolTip = m_VARFile.m_stDataTypeList[stSubItem.m_usDataType].m_strName;
-				m_TblToolTips[stNode] = strToolTip;
+				m_TblToolTips[stNode] = m_VARFile.m_stDataTypeList[stSubItem.m_usDataType].m_strName;
 
 				// 配列かどうか
 				if(m_VARFile.m_stDataTypeList[stSubItem.m_usDataType].m_usArraySize > 0)
@@ -2098,9 +2096,7 @@ namespace BradeVel.Drivers.PRIVATO
 				stNode.Tag = stDataType.m_usArrayType;
 
 				// ToolTip 情報書き込み
-				string strToolTip;
-				strToolTip = m_VARFile.m_stDataTypeList[stDataType.m_usArrayType].m_strName;
-				m_TblToolTips[stNode] = strToolTip;
+				m_TblToolTips[stNode] = m_VARFile.m_stDataTypeList[stDataType.m_usArrayType].m_strName;
 
 				// サブアイテムの処理
 				if(m_VARFile.m_stDataTypeList[stDataType.m_usArrayType].m_usArraySize > 0)

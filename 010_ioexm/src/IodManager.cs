@@ -1547,9 +1547,7 @@ namespace ioexm
         public override DialogResult AboutDialog(System.Windows.Forms.IWin32Window owner)
         {
             // 情報ダイアログを表示
-            DialogResult dlgResult = MessageBox.Show(owner, "About V0.0.0", "LT TypeA", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
-
-            return dlgResult;
+            return MessageBox.Show(owner, "About V0.0.0", "LT TypeA", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
         }
 
         /// <summary>

@@ -99,8 +99,7 @@ namespace norlatia.IOWindowItems
         /// </summary>
         public override IONodeData Clone()
         {
-            IODSlave pNodeBase = MemberwiseClone() as IODSlave;
-            return pNodeBase;
+            return MemberwiseClone() as IODSlave;
         }
 
         public override void CopyTo(IONodeData pCopyTo)

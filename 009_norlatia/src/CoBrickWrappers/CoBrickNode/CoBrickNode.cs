@@ -955,8 +955,7 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
         {
             get
             {
-                MappedObjectWrapper pmObj = m_ParentMappedObj;
-                return (UInt16)(pmObj.p_OBJLayout.dwByteOffsetInPI);
+                return (UInt16)(m_ParentMappedObj.p_OBJLayout.dwByteOffsetInPI);
             }
         }
 

@@ -295,10 +295,8 @@ namespace norlatia.CoBrickWrappers.CoBrickNode
             aRequest.bIsInNotOut = m_PdoInfo.bIsInNotOut;
             aRequest.wPDOTransmissionType = m_PdoInfo.wPDOTransmissionType;
             Object aTmp = aRequest;
-            Ixxat.BrickInterop.CanOpen.PdoInfo theInfo;
             this.m_OwnerNode.p_ComObj.GetPdo(ref aTmp);
-            theInfo = (Ixxat.BrickInterop.CanOpen.PdoInfo)aTmp;
-            return theInfo;
+            return (Ixxat.BrickInterop.CanOpen.PdoInfo)aTmp;
         }
 
         /// <summary>

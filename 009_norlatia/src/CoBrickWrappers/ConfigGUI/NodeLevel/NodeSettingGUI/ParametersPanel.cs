@@ -574,8 +574,7 @@ namespace norlatia.CoBrickWrappers.ConfigGUI.NodeLevel.NodeSettingGUI
 
         private void m_PIView_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
         {
-            TreeNode pSelectedNode = e.Node;
-            this.ToggleSettingPanel( pSelectedNode );
+            this.ToggleSettingPanel( e.Node );
         }
         #endregion 
 

@@ -994,8 +994,7 @@ namespace BradeVel.Drivers.YAS_MPES
 		        string strAddress;
 		        
 		        // The model is stored as decimal text and parsed here. A non-numeric value throws.
-		        string strTmp = (string)m_api["dev,model"];
-		        usModel = Convert.ToUInt16(strTmp,10);
+		        usModel = Convert.ToUInt16((string)m_api["dev,model"],10);
 		        
 		        strAddress = (string)m_api["dev,address"];
 		        // This runs before base.Group is assigned, so the new group is passed in
@@ -1061,7 +1060,6 @@ namespace BradeVel.Drivers.YAS_MPES
 			byte[] byte1 = null, byte2 = null;
             string strTmp;
             bool bBitDevice;
-            uint uRV;
             //デバイスタイプ群が登録されていない場合
             if(m_Tbl.Count==0)
             {
@@ -1084,17 +1082,14 @@ namespace BradeVel.Drivers.YAS_MPES
 				ControlShow("cbCIR", false);
 				// When the selectors are hidden, the keypad panel moves to the origin. The control
 				// then shrinks to the panel's width so no blank space is left.
-				Point pos = new Point(0, 0);
-				panel1.Location = pos;
-				Size c_siz = new Size(panel1.Width, base.Size.Height);
-				base.Size = c_siz;
+				panel1.Location = new Point(0, 0);
+				base.Size = new Size(panel1.Width, base.Size.Height);
 			}
 	            
             //初期化
             try
             {
-                object obj = m_api["dev,model"];
-                ushort usModel=Convert.ToUInt16(obj);
+                ushort usModel=Convert.ToUInt16(m_api["dev,model"]);
                 
                 if(bSave)//値を渡す
                 {
@@ -1126,8 +1121,7 @@ namespace BradeVel.Drivers.YAS_MPES
                             if(Group!="guidsystemdevice" || m_api.IsSystemDeviceItem(byte1))
                             {
                                 m_api["dev,address"]=strTmp;
-                                uRV=0;
-                                return uRV; 
+                                return 0;
                             }
                         }
                     }
@@ -1209,8 +1203,7 @@ namespace BradeVel.Drivers.YAS_MPES
                                     // "COM_S" the skipped characters match a prefix such as
                                     // "260IF/16/" or "260IF/1/".
                                     EditAddress.Text = strTmp.Substring(strdev.Length + ite); 
-                                    uRV=0;
-                                    return uRV; 
+                                    return 0;
                                 }
                             }
                         }
@@ -1238,15 +1231,13 @@ namespace BradeVel.Drivers.YAS_MPES
                         m_api["dev,address"]=strTmp;
                         // The default has been written to "dev,address", so this second pass
                         // converts it through the load branch above and returns that result.
-                        uRV=DoDataExchange(bSave);
-                        return uRV;
+                        return DoDataExchange(bSave);
                     }
                 }
             }
             catch
             {                
-                uRV=unchecked((uint)-1);
-                return uRV; 
+                return unchecked((uint)-1);
             }
             return unchecked((uint)-1);
         }

@@ -252,17 +252,6 @@ namespace BradeVel.Drivers.PRIVATO
 		public override uint DoDataExchange(bool bSave)
 		{
 			if (bSave){		// 画面からファイルへ
-				// When the EXT file is not editable, only the settings are stored; the EXT file is not written.
-				if(!m_bEnableEdit)
-				{
-					if( DDX_VARFileList(bSave) != 0 )
-					{
-						return uint.MaxValue;
-					}
-					DDX_Text( bSave, this.cbVARFile, string.Format("[node],{0}", "VARFile") );
-					return 0;
-				}
-
 				// 機種変の場合、VARFile を保存する前に、DDX_VARFileListを保存しなければ
 				// ならない。Model を先に保存しているので、VARFile を書き込む前に、
 				// Model を決定する。
@@ -275,7 +264,11 @@ namespace BradeVel.Drivers.PRIVATO
 				}
 
 				DDX_Text( bSave, this.cbVARFile, string.Format("[node],{0}", "VARFile") );
-				m_EXTFile.SaveEXTFile();
+				// When the EXT file is not editable, only the settings are stored; the EXT file is not written.
+				if(m_bEnableEdit)
+				{
+					m_EXTFile.SaveEXTFile();
+				}
 			}
 			else {		// ファイルから画面へ
 				// m_EXTFileを初期化
